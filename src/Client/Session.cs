@@ -1,0 +1,487 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Formatting;
+using System.Net.Http.Headers;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+namespace Client
+{
+    /// <summary>
+    /// Static holder for the signed-in state shared by the whole wizard; every request method reads
+    /// CurrentLogin and CurrentTeam, so they must be set before any call other than DALoginUsers.
+    /// </summary>
+    internal static class Session
+    {
+        internal static LoginResult CurrentLogin;
+        internal static Team CurrentTeam;
+        internal static DateTime TokenExpiry;
+        internal static string LastError;
+        internal static DateTime LastSyncTime;
+        internal static bool IsLoggedIn;
+        internal static System.Net.HttpStatusCode LastStatusCode;
+        internal static List<Project> Projects;
+        internal static bool HasAccess;
+        internal static bool IsLoggingEnabled;
+        internal static string BaseUrl;
+        /// <summary>
+        /// One HttpClient is shared by all calls, and each call rewrites its default headers, so
+        /// two requests started at once can race on the header collection.
+        /// </summary>
+        private static HttpClient DPMETHOD = new HttpClient();
+        private static string DPFN = ResourceStrings.cu(1285);
+        /// <summary>
+        /// Shape of the login reply; JsonConvert maps the reply's fields onto Token and Teams by
+        /// property name.
+        /// </summary>
+        public class LoginResult {
+            private string DPTOKEN;
+            private IList<Team> DPPROP;
+            public LoginResult() { }
+            public string Token {
+                get {
+                    return DPTOKEN;
+                }
+                set {
+                    DPTOKEN = value;
+                }
+            }
+            public IList<Team> Teams {
+                get {
+                    return DPPROP;
+                }
+                set {
+                    DPPROP = value;
+                }
+            }
+        }
+        /// <summary>
+        /// UserAccountTypeID starts at -1, so a team whose reply omits that field keeps -1 rather
+        /// than 0.
+        /// </summary>
+        public class Team {
+            private int DPID;
+            private string DPNAME;
+            private int DPTYPE;
+            public Team() {
+                ID = 0;
+                Name = string.Empty;
+                UserAccountTypeID = -1;
+            }
+            public int ID {
+                get {
+                    return DPID;
+                }
+                set {
+                    DPID = value;
+                }
+            }
+            public string Name {
+                get {
+                    return DPNAME;
+                }
+                set {
+                    DPNAME = value;
+                }
+            }
+            public int UserAccountTypeID {
+                get {
+                    return DPTYPE;
+                }
+                set {
+                    DPTYPE = value;
+                }
+            }
+        }
+        /// <summary>
+        /// ID and TeamID start at -1, so a project built locally and never saved can be told apart
+        /// from one loaded from the service.
+        /// </summary>
+        public class Project {
+            private int DPID;
+            private string DPHEADER;
+            private string DPSUBHEADER;
+            private int DPSCHEMEID;
+            public Project() {
+                ID = -1;
+                Name = string.Empty;
+                Description = string.Empty;
+                TeamID = -1;
+            }
+            public int ID {
+                get {
+                    return DPID;
+                }
+                set {
+                    DPID = value;
+                }
+            }
+            public string Name {
+                get {
+                    return DPHEADER;
+                }
+                set {
+                    DPHEADER = value;
+                }
+            }
+            public string Description {
+                get {
+                    return DPSUBHEADER;
+                }
+                set {
+                    DPSUBHEADER = value;
+                }
+            }
+            public int TeamID {
+                get {
+                    return DPSCHEMEID;
+                }
+                set {
+                    DPSCHEMEID = value;
+                }
+            }
+        }
+        public class UploadedFile
+        {
+            private int DPID;
+            private DateTime? DPCREATED;
+            private DateTime? DPUPLOAD;
+            private string DPFILENAME;
+            private string DPFILEDESC;
+            private int DPFILETYPE;
+            public UploadedFile() { }
+            public int ID {
+                get {
+                    return DPID;
+                }
+                set {
+                    DPID = value;
+                }
+            }
+            public DateTime? Generated {
+                get {
+                    return DPCREATED;
+                }
+                set {
+                    DPCREATED = value;
+                }
+            }
+            public DateTime? Uploaded {
+                get {
+                    return DPUPLOAD;
+                }
+                set {
+                    DPUPLOAD = value;
+                }
+            }
+            public string FileName {
+                get {
+                    return DPFILENAME;
+                }
+                set {
+                    DPFILENAME = value;
+                }
+            }
+            public string DisplayName {
+                get {
+                    return DPFILEDESC;
+                }
+                set {
+                    DPFILEDESC = value;
+                }
+            }
+            public int FileType {
+                get {
+                    return DPFILETYPE;
+                }
+                set {
+                    DPFILETYPE = value;
+                }
+            }
+        }
+        /// <summary>
+        /// Body of the login POST, serialized as JSON by PostAsJsonAsync; all five properties are
+        /// sent, including any left null.
+        /// </summary>
+        public class LoginRequest
+        {
+            private string DPEMAIL;
+            private string DPPASS;
+            private bool DPREMEMBER;
+            private string DPUNAME;
+            private string DPUID;
+            public LoginRequest() { }
+            public string Email {
+                get {
+                    return DPEMAIL;
+                }
+                set {
+                    DPEMAIL = value;
+                }
+            }
+            public string Password {
+                get {
+                    return DPPASS;
+                }
+                set {
+                    DPPASS = value;
+                }
+            }
+            public bool RememberMe {
+                get {
+                    return DPREMEMBER;
+                }
+                set {
+                    DPREMEMBER = value;
+                }
+            }
+            public string UserName {
+                get {
+                    return DPUNAME;
+                }
+                set {
+                    DPUNAME = value;
+                }
+            }
+            public string ID {
+                get {
+                    return DPUID;
+                }
+                set {
+                    DPUID = value;
+                }
+            }
+        }
+        /// <summary>
+        /// Returns the integer read from a successful reply, or -1 on a non-success status or on
+        /// any exception.
+        /// </summary>
+        internal static async Task<int> DAUpdateLastBuildInstall(string path)
+        {
+            int returnWRID = -1;
+            // This header setup is repeated inside the try; only the second one can be caught, so
+            // a null CurrentLogin throws out of the method here instead of returning -1.
+            DPMETHOD.DefaultRequestHeaders.Clear();
+            DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+            try
+            {
+                DPMETHOD.DefaultRequestHeaders.Clear();
+                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage LastBuildResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(15525) + CurrentTeam.ID + ResourceStrings.cu(15594) + path);
+                // The log entry is built only when logging is on, so the response text is not
+                // assembled for every request.
+                if (IsLoggingEnabled)
+                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + LastBuildResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + LastBuildResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + LastBuildResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + LastBuildResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                if (LastBuildResponse.IsSuccessStatusCode)
+                {
+                    returnWRID = await LastBuildResponse.Content.ReadAsAsync<int>();
+                }
+                else
+                {
+                    returnWRID = -1;
+                }
+            }
+            catch (Exception expc)
+            {
+                k.hz(ResourceStrings.cu(15688) + DateTime.Now + expc);
+                return -1;
+            }
+            return returnWRID;
+        }
+        /// <summary>
+        /// Returns 0 on a success status and 1 on a failed status or an exception; the reply body
+        /// is never read.
+        /// </summary>
+        internal static async Task<int> DAGetWizardVersion(int teamId, string path)
+        {
+            try
+            {
+                DPMETHOD.DefaultRequestHeaders.Clear();
+                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage WizardResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(15747) + teamId.ToString() + ResourceStrings.cu(15802) + path);
+                if (IsLoggingEnabled)
+                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + WizardResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + WizardResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + WizardResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + WizardResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                if (WizardResponse.IsSuccessStatusCode)
+                {
+                    return 0;
+                }
+            }
+            catch (Exception expc)
+            {
+                k.hz(ResourceStrings.cu(15827) + DateTime.Now + expc);
+            }
+            return 1;
+        }
+        /// <summary>
+        /// Sets HasAccess from the boolean body of a success reply; on failure or exception
+        /// HasAccess keeps its previous value.
+        /// </summary>
+        internal static async Task DASetConfirmSync()
+        {
+            try
+            {
+                DPMETHOD.DefaultRequestHeaders.Clear();
+                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage LogoutResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(15904) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965));
+                if (IsLoggingEnabled)
+                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + LogoutResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + LogoutResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + LogoutResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + LogoutResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                if (LogoutResponse.IsSuccessStatusCode)
+                {
+                    HasAccess = await LogoutResponse.Content.ReadAsAsync<bool>();
+                }
+            }
+            catch (Exception expc)
+            {
+                k.hz(ResourceStrings.cu(15968) + DateTime.Now + expc);
+            }
+        }
+        /// <summary>
+        /// Returns the integer from a success reply, and -4 for a failed status or an exception, so
+        /// callers can tell it apart from the -1 that other calls return.
+        /// </summary>
+        internal static async Task<int> DAUploadHTMLFile(string path)
+        {
+            try
+            {
+                DPMETHOD.DefaultRequestHeaders.Clear();
+                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage uploadResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(16354) + CurrentTeam.ID + ResourceStrings.cu(15802) + path);
+                if (IsLoggingEnabled)
+                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + uploadResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + uploadResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + uploadResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + uploadResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                if (uploadResponse.IsSuccessStatusCode)
+                {
+                    return await uploadResponse.Content.ReadAsAsync<int>();
+                }
+            } 
+            catch (Exception expc)
+            {
+                k.hz(ResourceStrings.cu(16429) + DateTime.Now + expc);
+            }
+            return -4;
+        }
+        /// <summary>
+        /// Clears IsLoggedIn first, so every path that does not reach the success return reports
+        /// signed out.
+        /// </summary>
+        internal static async Task<bool> DALoginUsers(LoginRequest request)
+        {
+            IsLoggedIn = false;
+            try
+            {
+                // No token header is set before the POST, and this method does not clear the
+                // shared headers, so any header left by an earlier call is still sent.
+                HttpResponseMessage response = await DPMETHOD.PostAsJsonAsync(BaseUrl + ResourceStrings.cu(16200), request); //login
+                // The body is read before the status is checked, so it is also available when the
+                // status is not OK.
+                string result = await response.Content.ReadAsStringAsync();
+                LastStatusCode = response.StatusCode;
+                if (IsLoggingEnabled)
+                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + response.RequestMessage + DPFN + ResourceStrings.cu(15648) + response.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + response.StatusCode.ToString() + ResourceStrings.cu(3057) + response.ReasonPhrase.ToString() + DPFN + DPFN + DPFN + DPFN);
+                // Only a 200 counts here; other 2xx codes go to the error branch with the status
+                // and reason as LastError.
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
+                {
+                    LoginResult DPB = JsonConvert.DeserializeObject<LoginResult>(result);
+                    LastError = string.Empty;
+                    // A reply with a null Token throws NullReferenceException here and is handled
+                    // by the catch. An empty Token returns false and leaves LastError empty.
+                    if (DPB != null && DPB.Token.Length > 0)
+                    {
+                        CurrentLogin = DPB;
+                        // Expiry is set to 24 hours after the moment the reply is received,
+                        // counted in UTC. For example, a reply at 10:00 UTC gives an expiry of
+                        // 10:00 UTC the next day.
+                        TokenExpiry = DateTime.UtcNow + TimeSpan.FromHours(24);
+                        IsLoggedIn = true;
+                        return IsLoggedIn;
+                    }
+                }
+                else
+                {
+                    LastError = response.StatusCode.ToString() + ResourceStrings.cu(16231) + response.ReasonPhrase;
+                }
+                response = null;
+            }
+            catch (Exception DPERR)
+            {
+                // Only the inner exception's message is kept; an exception with no inner one
+                // leaves LastError as it was before.
+                if (DPERR.InnerException != null && DPERR.InnerException.Message.Length > 0)
+                    LastError = DPERR.InnerException.Message;
+                // Status Unused marks an error whose text contains a specific resource string, so
+                // callers can tell that case apart from the 0 set for other failures.
+                if (LastError != null && LastError.Contains(ResourceStrings.cu(16238)))
+                    LastStatusCode = System.Net.HttpStatusCode.Unused;
+                else
+                    LastStatusCode = 0;
+                k.hz(ResourceStrings.cu(16315) + DateTime.Now + DPERR);
+            }
+            return false;
+        }
+        /// <summary>
+        /// Loads the current team's projects into Projects, reusing the same list instance whenever
+        /// the reply succeeds.
+        /// </summary>
+        internal static async Task DAGetActiveTooltipRecords()
+        {
+            try
+            {
+                // The list is created before the request, so a thrown exception leaves Projects
+                // non-null, while a failed status sets it to null.
+                if (Projects == null)
+                    Projects = new List<Project>();
+                DPMETHOD.DefaultRequestHeaders.Clear();
+                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage tooltipsResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(16090) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965));
+                if (IsLoggingEnabled)
+                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + tooltipsResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + tooltipsResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + tooltipsResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + tooltipsResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                if (tooltipsResponse.IsSuccessStatusCode)
+                {
+                    IEnumerable<Project> DPTG = await tooltipsResponse.Content.ReadAsAsync<IEnumerable<Project>>();
+                    // A null body keeps the old contents. An empty one clears the list.
+                    if (DPTG != null)
+                    {
+                        Projects.Clear();
+                        foreach (Project tooltip in DPTG)
+                        {
+                            Projects.Add(tooltip);
+                        }
+                    }
+                }
+                else
+                {
+                    // Callers must check Projects for null after a failed load.
+                    Projects = null;
+                }
+            }
+            catch (Exception expc)
+            {
+                k.hz(ResourceStrings.cu(16147) + DateTime.Now + expc);
+            }
+        }
+        /// <summary>
+        /// Posts one project for the current team; returns 0 only for status 200 and 1 for any
+        /// other status or an exception.
+        /// </summary>
+        internal static async Task<int> DAUpdateUserToolTipGroup(Project project)
+        {
+            try
+            {
+                DPMETHOD.DefaultRequestHeaders.Clear();
+                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage tooltipUpdateResponse = await DPMETHOD.PostAsJsonAsync(BaseUrl + ResourceStrings.cu(16031) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965), project);
+                if (IsLoggingEnabled)
+                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + tooltipUpdateResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + tooltipUpdateResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + tooltipUpdateResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + tooltipUpdateResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                if (tooltipUpdateResponse.StatusCode == System.Net.HttpStatusCode.OK)
+                {
+                    return 0;
+                }
+            }
+            catch(Exception expc)
+            {
+                k.hz(ResourceStrings.cu(15968) + DateTime.Now + expc);
+            }
+            return 1;
+        }
+    }
+}
