@@ -73,7 +73,7 @@ private bool connectTest;
 private bool upgradedUtred30;
 private bool airPlane;
 private bool hibernated;
-private UiConstants.WiFiStatus result;
+private Client.AppLinks.NetworkEntry result;
 private bool airPlaneWarn;
 /// <summary>
 /// memorySize only sets the starting capacity of Memory. Memory still has Count 0 after
@@ -296,6 +296,6 @@ internal bool ConnectTest { get { return connectTest; } set { connectTest = valu
 internal bool UpgradedUTRED30 { get { return upgradedUtred30; } set { upgradedUtred30 = value; } }
 internal bool AirPlane { get { return airPlane; } set { airPlane = value; } }
 internal bool Hibernated { get { return hibernated; } set { hibernated = value; } }
-internal UiConstants.WiFiStatus Result { get { return result; } set { result = value; } }
+internal Client.AppLinks.NetworkEntry Result { get { return result; } set { result = value; } }
 internal bool AirPlaneWarn { get { return airPlaneWarn; } set { airPlaneWarn = value; } }
 } }

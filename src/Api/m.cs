@@ -20,4 +20,15 @@ internal static byte[] TagBytes = new byte[] { 0x4C, 0x6F, 0x67, 0x54, 0x61, 0x6
 /// Ok is 0, so it is the default value of ResultCode. NotFound is the only negative code.
 /// </summary>
 public enum ResultCode { NotFound = -1, Ok = 0, Pending = 1, Busy = 2, Failed = 3, TimedOut = 4 }
+/// <summary>
+/// The program's log file, in the temporary folder.
+/// </summary>
+internal static string LogPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "DraveFen.WifiWizard.log");
+/// <summary>
+/// Appends one entry to the log file. A log that can't be written is skipped, so logging never
+/// stops the wizard.
+/// </summary>
+internal static void id(string text) {
+try { System.IO.File.AppendAllText(LogPath, text + System.Environment.NewLine); } catch (System.Exception) { }
+}
 }}

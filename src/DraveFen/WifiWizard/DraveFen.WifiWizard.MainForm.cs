@@ -38,9 +38,9 @@ namespace DraveFen.WifiWizard
 					bool flag1 = true;
 					// The scan is finished only when no adapter is still InProgress. Otherwise
 					// progress updates and the timer checks again after 1 s.
-					for (int i = 0; i < Mainform.adapters.Length; i++)
+					for (int i = 0; i < Mainform.Devices.Length; i++)
 					{
-						if (Mainform.adapters[i].Result == AppLinks.NetworkEntry.InProgress)
+						if (Mainform.Devices[i].Result == AppLinks.NetworkEntry.InProgress)
 						{
 							flag1 = false;
 						}
@@ -55,16 +55,16 @@ namespace DraveFen.WifiWizard
 						Mainform.instance.SpinnerBox.Invoke(new MethodInvoker(() => Mainform.instance.Cursor = Cursors.Default));
 						// Any adapter that is IsValid, or whose result is neither Connected nor
 						// UpgradeRequired, shows the failure text and turns RedirectEnabled off.
-						for (int j = 0; j < Mainform.adapters.Length; j++)
+						for (int j = 0; j < Mainform.Devices.Length; j++)
 						{
-							if (Mainform.adapters[j].State == AdapterState.IsValid)
+							if (Mainform.Devices[j].State == Api.DeviceState.IsValid)
 							{
 								object obj = Mainform.instance.ErrorLabel.Invoke(new MethodInvoker(() => Mainform.instance.ErrorLabel.Text = Mainform.Resources.GetString(Diagnostics2.DescribeResult(TypeDescriptor.FailCode))));
 								RedirectEnabled = false;
 							}
-							else if (Mainform.adapters[j].Result != AppLinks.NetworkEntry.Connected)
+							else if (Mainform.Devices[j].Result != AppLinks.NetworkEntry.Connected)
 							{
-								if (Mainform.adapters[j].Result != AppLinks.NetworkEntry.UpgradeRequired)
+								if (Mainform.Devices[j].Result != AppLinks.NetworkEntry.UpgradeRequired)
 								{
 									object obj1 = Mainform.instance.ErrorLabel.Invoke(new MethodInvoker(() => Mainform.instance.ErrorLabel.Text = Mainform.Resources.GetString(Diagnostics2.DescribeResult(TypeDescriptor.FailCode))));
 									RedirectEnabled = false;
@@ -76,7 +76,7 @@ namespace DraveFen.WifiWizard
 							Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.domainHintLabel.Text = ResourceStrings.Get(3406)));
 							if (RedirectEnabled)
 							{
-								object obj3 = Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.domainTextBox.Text = Convert.ToString(Mainform.adapters[0].NetworkPassword)));
+								object obj3 = Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.domainTextBox.Text = Convert.ToString(Mainform.Devices[0].NetworkPassword)));
 							}
 						}
 					}
@@ -89,7 +89,7 @@ namespace DraveFen.WifiWizard
 						// Waits grow by two seconds per label. With 3 labels, length is 6, so
 						// rescans start after 16 s, extendedWait turns on after 33 s, and
 						// collection is forced after 34 s even if adapters are missing.
-						int length = Mainform.labels.Length * 2;
+						int length = Mainform.DeviceSerials.Length * 2;
 						if (!Mainform.isDirty && !Mainform.collectingResults)
 						{
 							if ((DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > (double)(10 + length))
@@ -98,7 +98,7 @@ namespace DraveFen.WifiWizard
 								Mainform.instance.ScanForAdapters();
 								// Move on to collecting once every label has an adapter, or once
 								// the time limit passes with fewer adapters.
-								if (Mainform.adapters.Length == Mainform.labels.Length || (DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > (double)(28 + length))
+								if (Mainform.Devices.Length == Mainform.DeviceSerials.Length || (DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > (double)(28 + length))
 								{
 									Mainform.isDirty = true;
 								}
@@ -255,7 +255,7 @@ namespace DraveFen.WifiWizard
 		/// allowZero is set. A number too large for Int32 throws OverflowException from
 		/// Convert.ToInt32.
 		/// </summary>
-		private bool ValidateNumericBox(RadTextBoxControl box, int max, bool allowZero = false)
+		private bool ValidateOctet(RadTextBoxControl box, int max, bool allowZero = false)
 		{
 			if (box.Text.Length < 1 || Regex.IsMatch(box.Text, ResourceStrings.Get(3720)) || Convert.ToInt32(box.Text) > max || !allowZero && Convert.ToInt32(box.Text) == 0)
 			{
@@ -368,7 +368,7 @@ namespace DraveFen.WifiWizard
 			this.Cursor = Cursors.WaitCursor;
 			// The task is not awaited. The wait cursor stays until the timer resets it once the
 			// scan finishes.
-			Task obj = this.RunScanAsync();
+			Task obj = this.SelectSettingsFromHELIOS_Next();
 		}
 
 		private void OpenForumLink(object sender, LinkLabelLinkClickedEventArgs e)
@@ -577,7 +577,7 @@ namespace DraveFen.WifiWizard
 
 		private void OnNetworkTextChanged(object sender, EventArgs e)
 		{
-			if (this.SsidCombo.Text != Mainform.SavedSsid)
+			if (this.SsidCombo.Text != Mainform.WifiSsid)
 			{
 				if (this.SsidCombo.Text.Length > 1 && this.SsidTextBox.Text == AppLinks.SavedPasswordMask)
 				{
@@ -590,11 +590,11 @@ namespace DraveFen.WifiWizard
 
 		private void OnNetworkSelected(object sender, EventArgs e)
 		{
-			if (this.SsidCombo.Text == Mainform.SavedSsid)
+			if (this.SsidCombo.Text == Mainform.WifiSsid)
 			{
 				this.SsidTextBox.Text = AppLinks.SavedPasswordMask;
 			}
-			else if (this.SsidCombo.Text != Mainform.SavedSsid && this.SsidCombo.Text.Length > 1 && this.SsidTextBox.Text == AppLinks.SavedPasswordMask)
+			else if (this.SsidCombo.Text != Mainform.WifiSsid && this.SsidCombo.Text.Length > 1 && this.SsidTextBox.Text == AppLinks.SavedPasswordMask)
 			{
 				this.SsidTextBox.Text = "";
 				Mainform.forceBlankPassword = true;
@@ -656,18 +656,18 @@ namespace DraveFen.WifiWizard
 		private void SelectTxPowerPreset()
 		{
 			int power = 14;
-			if (Mainform.adapterHandles == null)
+			if (Mainform.DeviceHandles == null)
 			{
 				Mainform.instance.ResetNavigationState();
 				return;
 			}
-			for (int i = 0; i < Mainform.adapterHandles.Length; i++)
+			for (int i = 0; i < Mainform.DeviceHandles.Length; i++)
 			{
-				if (Mainform.adapterHandles[i] != null)
+				if (Mainform.DeviceHandles[i] != null)
 				{
 					// adapters is indexed in step with adapterHandles, so it must be at least as
 					// long.
-					power = Mainform.adapters[i].Memory[Mainform.adapters[i].WIFI_TX_POWER[0]];
+					power = Mainform.Devices[i].Memory[Mainform.Devices[i].WIFI_TX_POWER[0]];
 					break;
 				}
 			}
@@ -746,26 +746,26 @@ namespace DraveFen.WifiWizard
 		{
 			// Each field below is visible only when ShowPasswordCheck2 is checked and dhcpCheck is
 			// unchecked.
-			this.keyTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.keyConfirmTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.keyHintTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.DnsOctet0Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.DnsOctet1Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.DnsOctet2Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
 			this.ssidLabel.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.ssidTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.ssidConfirmTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.ssidHintTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.ssidExtraTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.IpOctet0Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.IpOctet1Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.IpOctet2Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.IpOctet3Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
 			this.regionLabel.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.regionTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.regionCodeTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.regionNameTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.regionHintTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.MaskOctet0Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.MaskOctet1Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.MaskOctet2Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.MaskOctet3Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
 			this.channelLabel.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.channelTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.channelHintTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.portTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.portHintTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.GatewayOctet0Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.GatewayOctet1Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.GatewayOctet2Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.GatewayOctet3Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
 			this.portLabel.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.hostTextBox.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.DnsOctet3Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
 		}
 
 		private void OnBrowseCertificate(object sender, EventArgs e)

@@ -33,7 +33,7 @@ namespace DraveFen.WifiWizard
                 {
                     if (DeviceHandles[i] != null)
                     {
-                        if (Devices[i].State != ConfigState.UnableToConfigure)
+                        if (Devices[i].State != Api.DeviceState.UnableToConfigure)
                         {
                             // Interfaces, and loggers whose SSID table id byte is below 2, are
                             // read from the raw SSID table. Other loggers are read from the first
@@ -76,7 +76,7 @@ namespace DraveFen.WifiWizard
                                     }
                                     AuthMethod = WIFI_AUTH_METHOD.WIFI_PASSWORD;
 
-                                    if (this.SetupMode == WizardConstants.WizardStep.Updating)
+                                    if (currentAuthMode == AppLinks.AuthMode.Modify)
                                     {
                                         this.WifiDirty = true;
                                     }
@@ -138,8 +138,8 @@ namespace DraveFen.WifiWizard
             }
 
             //Loop through each device.
-            PreviousServerUrl = ServerUrlBox.Text;
-            PreviousServerPort = ServerPortBox.Text;
+            pageTitle = domainTextBox.Text;
+            savedPassword = passphraseBox.Text;
 
             for (int i = 0; i < DeviceHandles.Length; i++)
             {
@@ -147,14 +147,14 @@ namespace DraveFen.WifiWizard
                 {
                     //Set the dravefen server port.
                     UsbHidLink.WriteBytesToMemory(
-                        ServerPortBox.Text,
+                        passphraseBox.Text,
                         false,
                         Devices[i].LTS_PORT,
                         i);
 
                     //Write the dravefen server url.
                     bool isLoaded = UsbHidLink.WriteBytesToMemory(
-                        ServerUrlBox.Text,
+                        domainTextBox.Text,
                         Devices[i].LTS_URL,
                         i);
 
@@ -186,7 +186,7 @@ namespace DraveFen.WifiWizard
                             (ushort)UsbHidLink.ReadUint32(portBytes, false);
                         // Interfaces skip this block, so their ProductInfo keeps the old URL and
                         // port, and only their memory image changes.
-                        Devices[i].ProductInfo.NetworkInfo.LTServerURL = this.ServerUrlBox.Text;
+                        Devices[i].ProductInfo.NetworkInfo.LTServerURL = this.domainTextBox.Text;
                     }
                 }
             }
@@ -203,14 +203,14 @@ namespace DraveFen.WifiWizard
             {
                 if (DeviceHandles[i] != null)
                 {
-                    if (ShowPasswordCheck.Checked)
+                    if (autoConnectCheckBox.Checked)
                     {
                         // A password is skipped only when it is empty or equal to the stored one
                         // and also the same length as it. An empty box with a non-empty stored
                         // password is still written, as an empty trimmed string.
-                        if (PasswordBox.Text.Length <= 0 || PasswordBox.Text == StoredPassword)
+                        if (passwordTextBox.Text.Length <= 0 || passwordTextBox.Text == StoredPassword)
                         {
-                            if (PasswordBox.Text.Length == StoredPassword.Length)
+                            if (passwordTextBox.Text.Length == StoredPassword.Length)
                             {
                                 //If there are no changes to the password, break out of this iteration.
                                 continue;
@@ -219,7 +219,7 @@ namespace DraveFen.WifiWizard
 
                         //Write the dravefen server password
                         UsbHidLink.WriteBytesToMemory(
-                            UsbHidLink.TrimEnd(PasswordBox.Text),
+                            UsbHidLink.TrimEnd(passwordTextBox.Text),
                             Devices[i].LTI_PASSWORD,
                             i);
                     }
@@ -380,7 +380,7 @@ namespace DraveFen.WifiWizard
                         Convert.ToByte(this.DnsOctet0Box.Text);
 
                     //IP address type.
-                    if (this.rbStaticIP.Checked)
+                    if (!this.dhcpCheck.Checked)
                     {
                         // Bit 0 of the second NETWORK_CONFIG byte selects a static IP. Only that
                         // bit changes; the other bits are kept.
@@ -393,7 +393,7 @@ namespace DraveFen.WifiWizard
 
                     if (!Devices[i].IsInterface)
                     {
-                        if (this.rbStaticIP.Checked)
+                        if (!this.dhcpCheck.Checked)
                         {
                             Devices[i].ProductInfo.NetworkInfo.NetWorkConfig |=
                                 NETWORK_FLAGS.USE_STATIC_IP_ADDRESS;
@@ -612,11 +612,11 @@ namespace DraveFen.WifiWizard
             {
                 this.Device0Label.BringToFront();
                 this.Device0Label.Text =
-                    Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_UPDATING_DOWNLOADING_INFO).Replace(
+                    Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_UPDATING_DOWNLOADING_INFO).Replace(
                     DraveFen.WifiWizard.Properties.Resources.STRING_REPLACE_SERIAL, ErrorDetail);
                 // When no device handle was present, DeviceOk is cleared to null.
                 // RefreshDeviceStatus then blanks the labels and returns before showing any icons.
-                this.DeviceOk = null;
+                DeviceOk = null;
             }
             else
             {
@@ -641,7 +641,7 @@ namespace DraveFen.WifiWizard
                                     // An RFID model interface sets NeedsReboot. Once set, the flag
                                     // stays true for the rest of this call, because it is cleared
                                     // only at the start of ProgramDevices.
-                                    if (Devices[i].Model == eProductNumber.RFID)
+                                    if (Devices[i].Model == Api.DeviceModel.RFID)
                                     {
                                         NeedsReboot = true;
                                     }
@@ -698,56 +698,56 @@ namespace DraveFen.WifiWizard
             if (DeviceOk.Length != 0)
             {
                 ShowDeviceStatus(Device0Label, Device0Icon, 0);
-                this.HelpTooltip.SetToolTip(this.Device0Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
+                this.toolTip.SetToolTip(this.Device0Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
             }
             else
             {
                 this.Device0Icon.Image = null;
-                this.HelpTooltip.SetToolTip(this.Device0Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
+                this.toolTip.SetToolTip(this.Device0Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
             }
 
             if (DeviceOk.Length > 1)
             {
                 ShowDeviceStatus(Device1Label, Device1Icon, 1);
-                this.HelpTooltip.SetToolTip(this.Device1Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
+                this.toolTip.SetToolTip(this.Device1Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
             }
             else
             {
                 this.Device1Icon.Image = null;
-                this.HelpTooltip.SetToolTip(this.Device1Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
+                this.toolTip.SetToolTip(this.Device1Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
             }
 
             if (DeviceOk.Length > 2)
             {
                 ShowDeviceStatus(Device2Label, Device2Icon, 2);
-                this.HelpTooltip.SetToolTip(this.Device2Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
+                this.toolTip.SetToolTip(this.Device2Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
             }
             else
             {
                 this.Device2Icon.Image = null;
-                this.HelpTooltip.SetToolTip(this.Device2Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
+                this.toolTip.SetToolTip(this.Device2Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
             }
 
             if (DeviceOk.Length > 3)
             {
                 ShowDeviceStatus(Device3Label, Device3Icon, 3);
-                this.HelpTooltip.SetToolTip(this.Device3Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
+                this.toolTip.SetToolTip(this.Device3Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
             }
             else
             {
                 this.Device3Icon.Image = null;
-                this.HelpTooltip.SetToolTip(this.Device3Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
+                this.toolTip.SetToolTip(this.Device3Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
             }
 
             if (DeviceOk.Length > 4)
             {
                 ShowDeviceStatus(Device4Label, Device4Icon, 4);
-                this.HelpTooltip.SetToolTip(this.Device4Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
+                this.toolTip.SetToolTip(this.Device4Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_SECONDS_WAIT));
             }
             else
             {
                 this.Device4Icon.Image = null;
-                this.HelpTooltip.SetToolTip(this.Device4Icon, Strings.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
+                this.toolTip.SetToolTip(this.Device4Icon, Resources.GetString(DraveFen.WifiWizard.Properties.Resources.STRING_RETRY_CONFIGURE));
             }
         }
 
@@ -798,29 +798,29 @@ namespace DraveFen.WifiWizard
             // 1.
             for (int i = 0; i < Devices.Length; i++)
             {
-                if (Devices[i].State != ConfigState.UnableToConfigure)
+                if (Devices[i].State != Api.DeviceState.UnableToConfigure)
                 {
                     //Password authentication.
-                    if (this.AuthTypeCombo.SelectedIndex == 0)
+                    if (this.SecurityCombo.SelectedIndex == 0)
                     {
                         if (Devices[i].IsInterface || Devices[i].Memory[Devices[i].SSID_TABLE_ID[0]] < 2)
                         {
                             //If we didn't  capture the enteprise file key.
                             if (WpaPskBytes == null)
                             {
-                                if (this.PassphraseBox.Text == WizardConstants.HiddenPasswordPlaceholder)
+                                if (this.SsidTextBox.Text == WizardConstants.HiddenPasswordPlaceholder)
                                 {
-                                    this.PassphraseBox.Text = string.Empty;
+                                    this.SsidTextBox.Text = string.Empty;
                                 }
                             }
 
                             //If the SSID has not changed and the enterprise key exists, reuse keys
-                            if (this.SsidBox.Text == WifiSsid)
+                            if (this.SsidCombo.Text == WifiSsid)
                             {
                                 // The same SSID with the placeholder passphrase reuses the
                                 // captured PSK bytes, so no key is generated. WpaPskBytes.Length
                                 // throws here if WpaPskBytes is null.
-                                if (this.PassphraseBox.Text == WizardConstants.HiddenPasswordPlaceholder && WpaPskBytes.Length != 0)
+                                if (this.SsidTextBox.Text == WizardConstants.HiddenPasswordPlaceholder && WpaPskBytes.Length != 0)
                                 {
                                     //Don't update the ssid list if using same ssid
                                     UsbHidLink.WriteBytesToMemory(
@@ -853,12 +853,12 @@ namespace DraveFen.WifiWizard
                             }
 
                             //A password was inputted and its not the hidden password placeholder.
-                            if (this.PassphraseBox.Text.Length > 0)
+                            if (this.SsidTextBox.Text.Length > 0)
                             {
-                                if (this.PassphraseBox.Text != WizardConstants.HiddenPasswordPlaceholder)
+                                if (this.SsidTextBox.Text != WizardConstants.HiddenPasswordPlaceholder)
                                 {
                                     //Modified the network ssid. Exchange the keys for the new ssid.
-                                    if (this.SsidBox.Text.Length > 0)
+                                    if (this.SsidCombo.Text.Length > 0)
                                     {
                                         if (Devices[i].IsInterface)
                                         {
@@ -871,7 +871,7 @@ namespace DraveFen.WifiWizard
                                                 Devices[i].SSID_TABLE_ID,
                                                 i);
                                             valid = UsbHidLink.WriteBytesToMemory(
-                                                this.SsidBox.Text,
+                                                this.SsidCombo.Text,
                                                 Devices[i].WIFI_SSID_1,
                                                 i);
 
@@ -879,8 +879,8 @@ namespace DraveFen.WifiWizard
                                             // SSID. A null or empty result sets error code 2 and
                                             // skips the key write.
                                             byte[] key = UsbHidLink.GenerateWpaKey(
-                                                this.PassphraseBox.Text,
-                                                this.SsidBox.Text);
+                                                this.SsidTextBox.Text,
+                                                this.SsidCombo.Text);
                                             if (key != null && key.Length != 0)
                                             {
                                                 //Load up the bytes
@@ -906,8 +906,8 @@ namespace DraveFen.WifiWizard
                                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                                             WPASetting info = new WPASetting();
                                             info.AuthMethod = WIFI_AUTH_METHOD.WIFI_PASSWORD;
-                                            info.SSID = this.SsidBox.Text;
-                                            info.Password = this.PassphraseBox.Text;
+                                            info.SSID = this.SsidCombo.Text;
+                                            info.Password = this.SsidTextBox.Text;
                                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Add(info);
                                         }
 
@@ -950,27 +950,27 @@ namespace DraveFen.WifiWizard
                         else
                         {
                             //Nothing changed.
-                            if (this.SsidBox.Text == WifiSsid)
+                            if (this.SsidCombo.Text == WifiSsid)
                             {
-                                if (this.PassphraseBox.Text == WizardConstants.HiddenPasswordPlaceholder)
+                                if (this.SsidTextBox.Text == WizardConstants.HiddenPasswordPlaceholder)
                                 {
                                     continue;
                                 }
                             }
 
                             //Check if we are wiping the network settings.
-                            if (this.SsidBox.Text.Length == 0)
+                            if (this.SsidCombo.Text.Length == 0)
                             {
                                 this.WifiDirty = false;
                                 Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                             }
                             else
                             {
-                                if (this.SsidBox.Text.Length > 0)
+                                if (this.SsidCombo.Text.Length > 0)
                                 {
                                     // A non-empty SSID with an empty passphrase marks the input
                                     // invalid and leaves the settings unchanged.
-                                    if (this.PassphraseBox.Text.Length == 0)
+                                    if (this.SsidTextBox.Text.Length == 0)
                                     {
                                         //Password is invalid.
                                         valid = false;
@@ -981,25 +981,25 @@ namespace DraveFen.WifiWizard
                                 Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                                 WPASetting info = new WPASetting();
                                 info.AuthMethod = WIFI_AUTH_METHOD.WIFI_PASSWORD;
-                                info.SSID = this.SsidBox.Text;
-                                info.Password = this.PassphraseBox.Text;
+                                info.SSID = this.SsidCombo.Text;
+                                info.Password = this.SsidTextBox.Text;
                                 Devices[i].ProductInfo.NetworkInfo.WPASettings.Add(info);
                             }
                         }
                     }
-                    else if (this.AuthTypeCombo.SelectedIndex == 1)
+                    else if (this.SecurityCombo.SelectedIndex == 1)
                     {
                         //Not supported on interface production software
                         if (Devices[i].IsInterface || Devices[i].Memory[Devices[i].SSID_TABLE_ID[0]] < 2)
                         {
                             notSupported = true;
                         }
-                        else if (this.SsidBox.Text.Length == 0)
+                        else if (this.SsidCombo.Text.Length == 0)
                         {
                             this.WifiDirty = false;
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                         }
-                        else if (this.UsernameBox.Text.Length == 0 || this.EapPasswordBox.Text.Length == 0)
+                        else if (this.PasswordTextBox.Text.Length == 0 || this.UserNameTextBox.Text.Length == 0)
                         {
                             valid = false;
                         }
@@ -1008,20 +1008,20 @@ namespace DraveFen.WifiWizard
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                             WPASetting info = new WPASetting();
                             info.AuthMethod = WIFI_AUTH_METHOD.WIFI_ENTERPRISE;
-                            info.SSID = this.SsidBox.Text;
-                            info.Username = this.UsernameBox.Text;
-                            info.Password = this.EapPasswordBox.Text;
+                            info.SSID = this.SsidCombo.Text;
+                            info.Username = this.PasswordTextBox.Text;
+                            info.Password = this.UserNameTextBox.Text;
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Add(info);
                         }
                     }
-                    else if (this.AuthTypeCombo.SelectedIndex == 2)
+                    else if (this.SecurityCombo.SelectedIndex == 2)
                     {
                         //Not supported on interface production software
                         if (Devices[i].IsInterface || Devices[i].Memory[Devices[i].SSID_TABLE_ID[0]] < 2)
                         {
                             notSupported = true;
                         }
-                        else if (this.SsidBox.Text.Length == 0)
+                        else if (this.SsidCombo.Text.Length == 0)
                         {
                             this.WifiDirty = false;
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
@@ -1031,22 +1031,22 @@ namespace DraveFen.WifiWizard
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                             WPASetting info = new WPASetting();
                             info.AuthMethod = WIFI_AUTH_METHOD.WIFI_OPEN;
-                            info.SSID = this.SsidBox.Text;
+                            info.SSID = this.SsidCombo.Text;
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Add(info);
                         }
                     }
-                    else if (this.AuthTypeCombo.SelectedIndex == 3)
+                    else if (this.SecurityCombo.SelectedIndex == 3)
                     {
                         if (Devices[i].IsInterface || Devices[i].Memory[Devices[i].SSID_TABLE_ID[0]] < 2)
                         {
                             notSupported = true;
                         }
-                        else if (this.SsidBox.Text.Length == 0)
+                        else if (this.SsidCombo.Text.Length == 0)
                         {
                             this.WifiDirty = false;
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                         }
-                        else if (this.CertPathBox.Text.Length == 0)
+                        else if (this.certPathBox.Text.Length == 0)
                         {
                             fileMissing = true;
                         }
@@ -1055,14 +1055,14 @@ namespace DraveFen.WifiWizard
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                             WPASetting info = new WPASetting();
                             info.AuthMethod = WIFI_AUTH_METHOD.WIFI_CERT;
-                            info.SSID = this.SsidBox.Text;
-                            info.Username = this.UsernameBox.Text;
-                            info.Password = this.EapPasswordBox.Text;
+                            info.SSID = this.SsidCombo.Text;
+                            info.Username = this.PasswordTextBox.Text;
+                            info.Password = this.UserNameTextBox.Text;
 
                             // The file is opened before the try block, so an exception from
                             // File.Open is not caught by the empty catch. Any exception inside the
                             // block is ignored, and the setting is still added.
-                            BinaryReader reader = new BinaryReader(File.Open(this.CertPathBox.Text, FileMode.Open));
+                            BinaryReader reader = new BinaryReader(File.Open(this.certPathBox.Text, FileMode.Open));
                             try
                             {
                                 int count = (int)reader.BaseStream.Length;
@@ -1091,7 +1091,7 @@ namespace DraveFen.WifiWizard
                                     {
                                         // CertificateData is shared across devices, so the last
                                         // certificate read is the one sent to every logger.
-                                        this.CertificateData = new List<byte>(contents);
+                                        CertificateData = new List<byte>(contents);
                                     }
                                 }
                             }
@@ -1130,20 +1130,20 @@ namespace DraveFen.WifiWizard
         /// </summary>
         private void ApplyWifiPower()
         {
-            if (this.PowerCombo.Visible)
+            if (this.authComboBox.Visible)
             {
                 // Maps the power choice to dBm: index 0 gives 18, index 1 gives 14, and index 2
                 // gives 8. Any other index leaves 0.
                 byte dbm = 0;
-                if (this.PowerCombo.SelectedIndex == 2)
+                if (this.authComboBox.SelectedIndex == 2)
                 {
                     dbm = 8;
                 }
-                else if (this.PowerCombo.SelectedIndex == 1)
+                else if (this.authComboBox.SelectedIndex == 1)
                 {
                     dbm = 14;
                 }
-                else if (this.PowerCombo.SelectedIndex == 0)
+                else if (this.authComboBox.SelectedIndex == 0)
                 {
                     dbm = 18;
                 }

@@ -88,25 +88,25 @@ namespace DraveFen.WifiWizard
 
         private static string presetRegion;
 
-        private static string SavedSsid;
+        private static string WifiSsid;
 
         private static DateTime scanStartTime;
 
-        private static bool[] selectionFlags;
+        private static bool[] DeviceOk;
 
-        private static byte[] payload;
+        private static byte[] WpaPskBytes;
 
         private static string SavedPassword;
 
         private static string deviceId;
 
-        private static WIFI_AUTH_METHOD authMethod;
+        private static WIFI_AUTH_METHOD AuthMethod;
 
         private static AppLinks.NetworkEntry[] networks;
 
-        private static string[] labels;
+        private static string[] DeviceSerials;
 
-        private static List<byte> buffer;
+        private static List<byte> CertificateData;
 
         internal static bool forceBlankPassword;
 
@@ -143,14 +143,14 @@ namespace DraveFen.WifiWizard
             presetRegion = string.Empty;
             launchMode = LaunchMode.Normal;
             connectAfterScan = false;
-            SavedSsid = "";
-            payload = new byte[0];
+            WifiSsid = "";
+            WpaPskBytes = new byte[0];
             SavedPassword = "";
             deviceId = "";
-            buffer = new List<byte>();
+            CertificateData = new List<byte>();
             // Starts at 0xffff rather than the enum's default of zero, so an unset method does not
             // look like the zero member.
-            authMethod = (WIFI_AUTH_METHOD)0xffff;
+            AuthMethod = (WIFI_AUTH_METHOD)0xffff;
             isSecure = false;
             forceBlankPassword = false;
             InitializeDefaults();
@@ -189,7 +189,7 @@ namespace DraveFen.WifiWizard
                 }
             }
             // Only the callback is created here. The timer itself is built in HandleShown.
-            actionsCallback = new TimerCallback(this.OnActionsTick);
+            actionsCallback = new TimerCallback(OnActionsTick);
         }
 
 
@@ -215,9 +215,9 @@ namespace DraveFen.WifiWizard
         internal static byte[] FileMarker = { 0x4c, 0x6f, 0x67, 0x54, 0x61, 0x67, 0x52, 0x65, 0x67, 0x46, 0x69, 0x6c, 0x65 };
 
 
-        internal static DraveFenHandle[] adapterHandles;
+        internal static DraveFenHandle[] DeviceHandles;
 
-        internal static TypeDescriptor[] adapters;
+        internal static TypeDescriptor[] Devices;
 
         internal static List<string> messages;
 
@@ -327,45 +327,45 @@ namespace DraveFen.WifiWizard
 
         private Label keyLabel;
 
-        private RadTextBoxControl keyTextBox;
+        private RadTextBoxControl DnsOctet0Box;
 
-        private RadTextBoxControl keyConfirmTextBox;
+        private RadTextBoxControl DnsOctet1Box;
 
-        private RadTextBoxControl keyHintTextBox;
+        private RadTextBoxControl DnsOctet2Box;
 
         private Label ssidLabel;
 
-        private RadTextBoxControl ssidTextBox;
+        private RadTextBoxControl IpOctet0Box;
 
-        private RadTextBoxControl ssidConfirmTextBox;
+        private RadTextBoxControl IpOctet1Box;
 
-        private RadTextBoxControl ssidHintTextBox;
+        private RadTextBoxControl IpOctet2Box;
 
-        private RadTextBoxControl ssidExtraTextBox;
+        private RadTextBoxControl IpOctet3Box;
 
         private Label regionLabel;
 
-        private RadTextBoxControl regionTextBox;
+        private RadTextBoxControl MaskOctet0Box;
 
-        private RadTextBoxControl regionCodeTextBox;
+        private RadTextBoxControl MaskOctet1Box;
 
-        private RadTextBoxControl regionNameTextBox;
+        private RadTextBoxControl MaskOctet2Box;
 
-        private RadTextBoxControl regionHintTextBox;
+        private RadTextBoxControl MaskOctet3Box;
 
         private Label channelLabel;
 
-        private RadTextBoxControl channelTextBox;
+        private RadTextBoxControl GatewayOctet0Box;
 
-        private RadTextBoxControl channelHintTextBox;
+        private RadTextBoxControl GatewayOctet1Box;
 
-        private RadTextBoxControl portTextBox;
+        private RadTextBoxControl GatewayOctet2Box;
 
-        private RadTextBoxControl portHintTextBox;
+        private RadTextBoxControl GatewayOctet3Box;
 
         private Label portLabel;
 
-        private RadTextBoxControl hostTextBox;
+        private RadTextBoxControl DnsOctet3Box;
 
         private ComboBox modeComboBox;
 
@@ -403,7 +403,7 @@ namespace DraveFen.WifiWizard
 
         private RadRadioButton silentModeRadio;
 
-        private Panel progressHostPanel;
+        private Panel UiHost;
 
         private WizardPage credentialsPage;
 
@@ -451,25 +451,25 @@ namespace DraveFen.WifiWizard
 
         private RadScrollablePanel deviceScroller;
 
-        private PictureBox deviceIcon1;
+        private PictureBox Device0Icon;
 
-        private Label deviceLabel1;
+        private Label Device0Label;
 
-        private PictureBox deviceIcon2;
+        private PictureBox Device1Icon;
 
-        private Label deviceLabel2;
+        private Label Device1Label;
 
-        private PictureBox deviceIcon3;
+        private PictureBox Device2Icon;
 
-        private Label deviceLabel3;
+        private Label Device2Label;
 
-        private PictureBox deviceIcon4;
+        private PictureBox Device3Icon;
 
-        private Label deviceLabel4;
+        private Label Device3Label;
 
-        private PictureBox deviceIcon5;
+        private PictureBox Device4Icon;
 
-        private Label deviceLabel5;
+        private Label Device4Label;
 
         private Label statusLabel1;
 
@@ -855,7 +855,7 @@ namespace DraveFen.WifiWizard
                 // cursor stays on.
                 e.Cancel = true;
                 this.Cursor = Cursors.WaitCursor;
-                this.RunScanAsync();
+                this.SelectSettingsFromHELIOS_Next();
                 return;
             }
             else if (this.wizard.SelectedPage == this.warningPage)
@@ -867,7 +867,7 @@ namespace DraveFen.WifiWizard
             {
                 // Leaving TeamPage needs at least one adapter handle and a finished scan.
                 // Otherwise the move is quietly refused.
-                if (adapterHandles == null || adapterHandles.Length == 0)
+                if (DeviceHandles == null || DeviceHandles.Length == 0)
                 {
                     e.Cancel = true;
                     return;
@@ -979,7 +979,7 @@ namespace DraveFen.WifiWizard
                 hasNonInterfaceTypes = false;
                 // Requires adapters to be non-null; null entries are skipped. One non-interface
                 // entry is enough to send the user straight to the summary.
-                foreach (TypeDescriptor adapter in adapters)
+                foreach (TypeDescriptor adapter in Devices)
                 {
                     if (adapter != null && !adapter.IsInterface)
                     {
@@ -1000,7 +1000,7 @@ namespace DraveFen.WifiWizard
             else if (this.wizard.SelectedPage == this.credentialsPage)
             {
                 hasNonInterfaceTypes = false;
-                foreach (TypeDescriptor adapter in adapters)
+                foreach (TypeDescriptor adapter in Devices)
                 {
                     if (adapter != null && !adapter.IsInterface)
                     {
@@ -1009,7 +1009,7 @@ namespace DraveFen.WifiWizard
                 }
                 // A true result cancels the move and puts 173 back in the box. The upper limit
                 // passed is 65535.
-                if (this.ValidateNumericBox(this.passphraseBox, 65535, true))
+                if (this.ValidateOctet(this.passphraseBox, 65535, true))
                 {
                     e.Cancel = true;
                     this.passphraseBox.Text = "173";
@@ -1061,6 +1061,16 @@ namespace DraveFen.WifiWizard
                         this.ApplyPasswordToDevices();
                     }
                 }
+            }
+            else if (this.wizard.SelectedPage == this.summaryPage)
+            {
+                // Writing to the devices runs on a background thread, busy as the scan is, and
+                // moves on to FinishPage itself through UpdateResults.
+                e.Cancel = true;
+                hideOnClose = true;
+                this.wizard.NextButton.Visibility = ElementVisibility.Hidden;
+                this.wizard.BackButton.Visibility = ElementVisibility.Hidden;
+                new Thread(new ThreadStart(this.ProgramDevices)) { IsBackground = true }.Start();
             }
             else if (this.wizard.SelectedPage == this.FinishPage)
             {

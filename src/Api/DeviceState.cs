@@ -1,0 +1,13 @@
+namespace Api
+{
+    /// <summary>
+    /// Whether a device can be configured. Unknown is the state of a device that was read without
+    /// fault.
+    /// </summary>
+    internal enum DeviceState { Unknown, IsValid, UnableToConfigure }
+
+    /// <summary>
+    /// The kind of device: an LTCD interface, an LTC logger or an RFID interface.
+    /// </summary>
+    internal enum DeviceModel { LTCD, LTC, RFID }
+}
