@@ -880,6 +880,8 @@ namespace DraveFen.WifiWizard
             this.Shown += new System.EventHandler(this.HandleShown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HandleFormClosing);
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.HandleHelpRequested);
+            this.KeyPreview = true;
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleHelpKey);
             this.UiHost.ResumeLayout(false);
             this.welcomePage.ResumeLayout(false);
             this.connectionTypePage.ResumeLayout(false);
@@ -897,6 +899,18 @@ namespace DraveFen.WifiWizard
             this.completionPage.ResumeLayout(false);
             this.wizard.ResumeLayout(false);
             this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Windows raises HelpRequested for F1 by itself; Mono does not, so under Mono the form
+        /// raises it here.
+        /// </summary>
+        private void HandleHelpKey(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.KeyCode == System.Windows.Forms.Keys.F1 && System.Type.GetType("Mono.Runtime") != null)
+            {
+                this.OnHelpRequested(new System.Windows.Forms.HelpEventArgs(System.Windows.Forms.Control.MousePosition));
+            }
         }
     }
 }
