@@ -160,7 +160,10 @@ namespace DraveFen.WifiWizard.Tests
 
         public void Dispose()
         {
-            process.Kill();
+            if (!process.HasExited)
+            {
+                process.Kill();
+            }
             process.WaitForExit();
         }
     }
