@@ -391,6 +391,30 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>
+        /// Makes the window of every page and of every control on it as soon as the wizard's own
+        /// windows exist, on the UI thread, so that a control on a page not yet shown can be given
+        /// to Invoke from another thread (Mono runs Invoke on the calling thread for a control
+        /// without a window).
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            foreach (WizardPage page in this.Pages)
+            {
+                CreateHandles(page);
+            }
+        }
+
+        private static void CreateHandles(Control control)
+        {
+            IntPtr handle = control.Handle;
+            foreach (Control child in control.Controls)
+            {
+                CreateHandles(child);
+            }
+        }
+
         private Button AddButton(FlowLayoutPanel strip, EventHandler onClick)
         {
             Button button = new Button();
