@@ -357,7 +357,6 @@ namespace DraveFen.WifiWizard
             this.SsidCombo.Name = "SsidCombo";
             this.SsidCombo.Location = new System.Drawing.Point(16, 12);
             this.SsidCombo.Size = new System.Drawing.Size(240, 21);
-            this.SsidCombo.MaxLength = 32;
             this.SsidCombo.SelectedIndexChanged += new System.EventHandler(this.OnNetworkSelected);
             this.SsidCombo.TextChanged += new System.EventHandler(this.OnNetworkTextChanged);
             this.SsidCombo.DropDown += new System.EventHandler(this.OnNetworkDropDownOpened);
