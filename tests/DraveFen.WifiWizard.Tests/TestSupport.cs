@@ -55,6 +55,13 @@ namespace DraveFen.WifiWizard.Tests
         internal readonly string Devices;
         internal readonly string Profiles;
 
+        /// <summary>
+        /// How many timer steps of this window run now, and whether new ones are skipped because
+        /// the window closes.
+        /// </summary>
+        private int ticking;
+        private int closing;
+
         internal Wizard(params string[] switches)
         {
             string scratch = Path.Combine(Path.GetTempPath(), "wizard-test-" + Guid.NewGuid().ToString("N"));
@@ -71,6 +78,24 @@ namespace DraveFen.WifiWizard.Tests
             Environment.SetEnvironmentVariable("DRAVEFEN_DEVICES", Devices);
             Environment.SetEnvironmentVariable("DRAVEFEN_WIFI_PROFILES", Profiles);
             Form = new Mainform(switches);
+            // The timer that HandleShown makes runs each step through this count, so the test can
+            // wait until no step (nor the Invoke calls it waits on) is left.
+            TimerCallback step = Reach.Get<TimerCallback>(typeof(Mainform), "actionsCallback");
+            Reach.Set(typeof(Mainform), "actionsCallback", new TimerCallback(state =>
+            {
+                Interlocked.Increment(ref ticking);
+                try
+                {
+                    if (Interlocked.CompareExchange(ref closing, 0, 0) == 0)
+                    {
+                        step(state);
+                    }
+                }
+                finally
+                {
+                    Interlocked.Decrement(ref ticking);
+                }
+            }));
             Form.Show();
             Pump(() => Mainform.ActionsTimer != null);
         }
@@ -123,17 +148,32 @@ namespace DraveFen.WifiWizard.Tests
         }
 
         /// <summary>
-        /// Clicks the scan button of TeamPage and waits until the scan and its timer step end.
+        /// True while no timer step of this window runs.
+        /// </summary>
+        private bool Idle()
+        {
+            return Interlocked.CompareExchange(ref ticking, 0, 0) == 0;
+        }
+
+        /// <summary>
+        /// Clicks the scan button of TeamPage and waits until the scan and the whole timer step
+        /// that finishes it end: that step clears hideOnClose before its last Invoke calls.
         /// </summary>
         internal void Scan()
         {
             GoTo("TeamPage");
             Reach.Call(Form, "OnStartScan", null, EventArgs.Empty);
-            Pump(() => !Reach.Get<bool>(typeof(Mainform), "hideOnClose"));
+            Pump(() => !Reach.Get<bool>(typeof(Mainform), "hideOnClose") && Idle());
         }
 
+        /// <summary>
+        /// Skips the timer's further steps and lets the running one end before the window closes,
+        /// so none of its Invoke calls is left for the next test's window.
+        /// </summary>
         public void Dispose()
         {
+            Interlocked.Exchange(ref closing, 1);
+            Pump(Idle);
             Form.Close();
             Form.Dispose();
             Directory.Delete(Path.GetDirectoryName(Devices), true);
