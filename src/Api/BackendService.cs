@@ -251,7 +251,7 @@ namespace Api
             }
             catch (Exception ex)
             {
-                if (ex.InnerException != null && ex.InnerException.Message.Length > 0) { LastError = ex.InnerException.Message; }
+                if (ex.InnerException != null && ex.InnerException.Message.Length > 0) { LastError = ex.InnerException.Message; } else { LastError = ex.Message; }
                 // Unused marks a failure to reach the server. 0 marks any other exception. This
                 // lets callers tell an unreachable service from other errors.
                 if (LastError != null && LastError.Contains("ConnectFailure")) { LastStatusCode = HttpStatusCode.Unused; } else {  LastStatusCode = 0; }
@@ -433,7 +433,7 @@ namespace Api
                 HTTPClient.DefaultRequestHeaders.Add("WPToken", CurrentSession.Token);
                 // Sends a device ID and a file name. The result reflects only the HTTP status; the
                 // body is not read.
-                HttpResponseMessage response = await HTTPClient.GetAsync(BaseUrl + "Device/ConnectionJSON?deviceID=" + fileId.ToString() + "&outFileName=" + fileName);
+                HttpResponseMessage response = await HTTPClient.GetAsync(BaseUrl + "Device/ConnectionJSON?deviceID=" + fileId.ToString() + "&outFileName=" + Uri.EscapeDataString(fileName));
 
                 if (IsLoggingEnabled)
                 {

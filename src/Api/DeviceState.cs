@@ -1,8 +1,8 @@
 namespace Api
 {
     /// <summary>
-    /// Whether a device can be configured. Unknown is the state of a device that was read without
-    /// fault.
+    /// Whether a device can be configured: Unknown until the scan reads it, IsValid once it was read
+    /// without fault.
     /// </summary>
     internal enum DeviceState { Unknown, IsValid, UnableToConfigure }
 

@@ -404,10 +404,12 @@ namespace Client
             }
             catch (Exception DPERR)
             {
-                // Only the inner exception's message is kept; an exception with no inner one
-                // leaves LastError as it was before.
+                // The inner exception's message is kept where there is one, else the exception's
+                // own.
                 if (DPERR.InnerException != null && DPERR.InnerException.Message.Length > 0)
                     LastError = DPERR.InnerException.Message;
+                else
+                    LastError = DPERR.Message;
                 // Status Unused marks an error whose text contains a specific resource string, so
                 // callers can tell that case apart from the 0 set for other failures.
                 if (LastError != null && LastError.Contains(ResourceStrings.cu(16238)))

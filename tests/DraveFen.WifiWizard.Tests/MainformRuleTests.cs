@@ -134,6 +134,26 @@ namespace DraveFen.WifiWizard.Tests
         }
 
         [Fact]
+        public void CredentialsPage_puts_the_devices_server_back_when_manual_mode_is_left()
+        {
+            using (Wizard w = new Wizard())
+            {
+                w.Next();
+                w.Control<RadRadioButton>("silentModeRadio").Checked = true;
+                w.Next();
+                w.Scan();
+                w.Next();
+                Assert.Equal("credentialsPage", w.Page);
+
+                w.Control<RadRadioButton>("manualRadio").Checked = true;
+                w.Control<RadRadioButton>("automaticRadio").Checked = true;
+
+                Assert.Equal("http://localhost/", w.Control<RadTextBoxControl>("domainTextBox").Text);
+                Assert.Equal("8080", w.Control<RadTextBoxControl>("passphraseBox").Text);
+            }
+        }
+
+        [Fact]
         public void PasswordPage_keeps_the_user_there_when_the_two_passwords_differ()
         {
             using (Wizard w = new Wizard())

@@ -16,6 +16,7 @@ namespace DraveFen.WifiWizard.Tests
             {
                 wizard.Scan();
                 Assert.Equal("LTC2002\r\nLTCD1001", wizard.Control<Label>("adapterLabel").Text);
+                Assert.Equal("", wizard.Control<Label>("ErrorLabel").Text);
                 Assert.Equal("LabNet", Mainform.Devices[0].ProductInfo.NetworkInfo.WPASettings[0].SSID);
                 wizard.Next();
                 Assert.Equal("DetailsPage", wizard.Page);

@@ -53,11 +53,11 @@ namespace DraveFen.WifiWizard
 						// Timer callbacks are not on the UI thread, so every control change in
 						// this method goes through Invoke.
 						Mainform.instance.SpinnerBox.Invoke(new MethodInvoker(() => Mainform.instance.Cursor = Cursors.Default));
-						// Any adapter that is IsValid, or whose result is neither Connected nor
+						// Any adapter that is not IsValid, or whose result is neither Connected nor
 						// UpgradeRequired, shows the failure text and turns RedirectEnabled off.
 						for (int j = 0; j < Mainform.Devices.Length; j++)
 						{
-							if (Mainform.Devices[j].State == Api.DeviceState.IsValid)
+							if (Mainform.Devices[j].State != Api.DeviceState.IsValid)
 							{
 								object obj = Mainform.instance.ErrorLabel.Invoke(new MethodInvoker(() => Mainform.instance.ErrorLabel.Text = Mainform.Resources.GetString(Diagnostics2.DescribeResult(TypeDescriptor.FailCode))));
 								RedirectEnabled = false;
@@ -404,7 +404,7 @@ namespace DraveFen.WifiWizard
 			this.passphraseBox.Visible = this.manualRadio.CheckState == CheckState.Checked;
 			if (this.manualRadio.CheckState != CheckState.Checked)
 			{
-				if (Diagnostics2.IsEmpty(Mainform.pageTitle))
+				if (!Diagnostics2.IsEmpty(Mainform.pageTitle))
 				{
 					this.domainTextBox.Text = Mainform.pageTitle;
 					this.passphraseBox.Text = Mainform.savedPassword;
@@ -781,11 +781,13 @@ namespace DraveFen.WifiWizard
 				Filter = Mainform.Resources.GetString(ResourceStrings.Get(3803))
 			};
 			DialogResult dialogResult = openFileDialog.ShowDialog(this);
+			string[] fileNames = openFileDialog.FileNames;
+			openFileDialog.Dispose();
 			List<string> strs = new List<string>();
 			// Cancelling clears the path. An empty file name leaves the existing text unchanged.
 			if (dialogResult == DialogResult.OK)
 			{
-				strs.AddRange(openFileDialog.FileNames);
+				strs.AddRange(fileNames);
 				if (strs == null || strs.Count <= 0)
 				{
 					this.certPathBox.Text = string.Empty;

@@ -1059,12 +1059,11 @@ namespace DraveFen.WifiWizard
                             info.Username = this.PasswordTextBox.Text;
                             info.Password = this.UserNameTextBox.Text;
 
-                            // The file is opened before the try block, so an exception from
-                            // File.Open is not caught by the empty catch. Any exception inside the
-                            // block is ignored, and the setting is still added.
-                            BinaryReader reader = new BinaryReader(File.Open(this.certPathBox.Text, FileMode.Open));
+                            // A file that can't be opened or read gives the file-missing code;
+                            // the setting is still added.
                             try
                             {
+                                BinaryReader reader = new BinaryReader(File.Open(this.certPathBox.Text, FileMode.Open, FileAccess.Read));
                                 int count = (int)reader.BaseStream.Length;
                                 if (count == 0)
                                 {
@@ -1097,6 +1096,7 @@ namespace DraveFen.WifiWizard
                             }
                             catch
                             {
+                                fileMissing = true;
                             }
 
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Add(info);
