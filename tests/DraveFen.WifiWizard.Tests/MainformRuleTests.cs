@@ -98,7 +98,7 @@ namespace DraveFen.WifiWizard.Tests
                     w.Control<ComboBox>("SecurityCombo").SelectedIndex = security;
                 }
                 w.Control<ComboBox>("SsidCombo").Text = ssid;
-                w.Control<RadTextBoxControl>("SsidTextBox").Text = passphrase;
+                w.Control<RadTextBoxControl>("PassphraseBox").Text = passphrase;
 
                 w.Next();
 
@@ -116,7 +116,7 @@ namespace DraveFen.WifiWizard.Tests
             {
                 w.Scan();
                 w.GoTo("credentialsPage");
-                RadTextBoxControl port = w.Control<RadTextBoxControl>("passphraseBox");
+                RadTextBoxControl port = w.Control<RadTextBoxControl>("ServerPortBox");
                 // The box clamps what is typed into it; a value that got past that must still be refused.
                 port.TextChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), w.Form, "OnPassphraseRefresh");
                 port.Text = "65536";
@@ -148,8 +148,8 @@ namespace DraveFen.WifiWizard.Tests
                 w.Control<RadRadioButton>("manualRadio").Checked = true;
                 w.Control<RadRadioButton>("automaticRadio").Checked = true;
 
-                Assert.Equal("http://localhost/", w.Control<RadTextBoxControl>("domainTextBox").Text);
-                Assert.Equal("8080", w.Control<RadTextBoxControl>("passphraseBox").Text);
+                Assert.Equal("http://localhost/", w.Control<RadTextBoxControl>("ServerUrlBox").Text);
+                Assert.Equal("8080", w.Control<RadTextBoxControl>("ServerPortBox").Text);
             }
         }
 
@@ -160,7 +160,7 @@ namespace DraveFen.WifiWizard.Tests
             {
                 w.Scan();
                 w.GoTo("passwordPage");
-                w.Control<RadCheckBox>("autoConnectCheckBox").Checked = true;
+                w.Control<RadCheckBox>("ShowPasswordCheck").Checked = true;
                 w.Control<RadTextBoxControl>("passwordTextBox").Text = "device-pass";
                 w.Control<RadTextBoxControl>("passwordConfirmTextBox").Text = "device-pasz";
 

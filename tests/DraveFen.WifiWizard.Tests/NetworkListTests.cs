@@ -21,7 +21,7 @@ namespace DraveFen.WifiWizard.Tests
                 wizard.Next();
                 ComboBox networks = wizard.Control<ComboBox>("SsidCombo");
                 ComboBox security = wizard.Control<ComboBox>("SecurityCombo");
-                RadTextBoxControl key = wizard.Control<RadTextBoxControl>("SsidTextBox");
+                RadTextBoxControl key = wizard.Control<RadTextBoxControl>("PassphraseBox");
                 Reach.Call(wizard.Form, "OnNetworkDropDownOpened", null, EventArgs.Empty);
                 Assert.Equal(new object[] { "", "CafeOpen", "HomeNet" }, networks.Items.Cast<object>());
 

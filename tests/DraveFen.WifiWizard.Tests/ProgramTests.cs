@@ -40,7 +40,7 @@ namespace DraveFen.WifiWizard.Tests
                 wizard.Scan();
                 wizard.Next();
                 wizard.Control<ComboBox>("SsidCombo").Text = "NewNet";
-                Type(wizard, "SsidTextBox", "newpassword1");
+                Type(wizard, "PassphraseBox", "newpassword1");
                 wizard.Control<RadCheckBox>("ShowPasswordCheck2").Checked = true;
                 wizard.Control<RadCheckBox>("dhcpCheck").Checked = false;
                 TypeAddress(wizard, "Ip", "192", "168", "5", "20");
@@ -56,12 +56,12 @@ namespace DraveFen.WifiWizard.Tests
                 wizard.Back();
                 Assert.Equal("credentialsPage", wizard.Page);
                 wizard.Control<RadRadioButton>("manualRadio").Checked = true;
-                Type(wizard, "domainTextBox", "http://example.test/");
-                Type(wizard, "passphraseBox", "9000");
+                Type(wizard, "ServerUrlBox", "http://example.test/");
+                Type(wizard, "ServerPortBox", "9000");
                 wizard.Next();
                 wizard.Next();
                 Assert.Equal("passwordPage", wizard.Page);
-                wizard.Control<RadCheckBox>("autoConnectCheckBox").Checked = true;
+                wizard.Control<RadCheckBox>("ShowPasswordCheck").Checked = true;
                 Type(wizard, "passwordTextBox", "devpass1");
                 Type(wizard, "passwordConfirmTextBox", "devpass1");
                 wizard.Next();

@@ -59,7 +59,7 @@ namespace DraveFen.WifiWizard.Tests
             using (Wizard w = new Wizard())
             {
                 w.Scan();
-                w.Control<Telerik.WinControls.UI.RadTextBoxControl>("passphraseBox").Text = port.ToString();
+                w.Control<Telerik.WinControls.UI.RadTextBoxControl>("ServerPortBox").Text = port.ToString();
 
                 Reach.Call(w.Form, "ApplyServerSettings", true);
 

@@ -76,7 +76,7 @@ namespace DraveFen.WifiWizard
 							Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.domainHintLabel.Text = ResourceStrings.Get(3406)));
 							if (RedirectEnabled)
 							{
-								object obj3 = Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.domainTextBox.Text = Convert.ToString(Mainform.Devices[0].NetworkPassword)));
+								object obj3 = Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.ServerUrlBox.Text = Convert.ToString(Mainform.Devices[0].NetworkPassword)));
 							}
 						}
 					}
@@ -399,43 +399,43 @@ namespace DraveFen.WifiWizard
 		{
 			// The four fields are shown only while manual mode is checked.
 			this.domainHintLabel.Visible = this.manualRadio.CheckState == CheckState.Checked;
-			this.domainTextBox.Visible = this.manualRadio.CheckState == CheckState.Checked;
+			this.ServerUrlBox.Visible = this.manualRadio.CheckState == CheckState.Checked;
 			this.passphraseLabel.Visible = this.manualRadio.CheckState == CheckState.Checked;
-			this.passphraseBox.Visible = this.manualRadio.CheckState == CheckState.Checked;
+			this.ServerPortBox.Visible = this.manualRadio.CheckState == CheckState.Checked;
 			if (this.manualRadio.CheckState != CheckState.Checked)
 			{
-				if (!Diagnostics2.IsEmpty(Mainform.pageTitle))
+				if (!Diagnostics2.IsEmpty(Mainform.PreviousServerUrl))
 				{
-					this.domainTextBox.Text = Mainform.pageTitle;
-					this.passphraseBox.Text = Mainform.savedPassword;
+					this.ServerUrlBox.Text = Mainform.PreviousServerUrl;
+					this.ServerPortBox.Text = Mainform.PreviousServerPort;
 					return;
 				}
-				this.domainTextBox.Text = AppLinks.DefaultServerUrl;
-				this.passphraseBox.Text = AppLinks.DefaultServerPort;
+				this.ServerUrlBox.Text = AppLinks.DefaultServerUrl;
+				this.ServerPortBox.Text = AppLinks.DefaultServerPort;
 				return;
 			}
-			if (Diagnostics2.IsEmpty(Mainform.pageTitle))
+			if (Diagnostics2.IsEmpty(Mainform.PreviousServerUrl))
 			{
-				this.domainTextBox.Text = "";
-				this.passphraseBox.Text = "";
+				this.ServerUrlBox.Text = "";
+				this.ServerPortBox.Text = "";
 				return;
 			}
-			this.domainTextBox.Text = Mainform.pageTitle;
-			this.passphraseBox.Text = Mainform.savedPassword;
+			this.ServerUrlBox.Text = Mainform.PreviousServerUrl;
+			this.ServerPortBox.Text = Mainform.PreviousServerPort;
 		}
 
 		private void OnProxyToggled(object sender, StateChangedEventArgs e)
 		{
-			this.passwordTextBox.Visible = this.autoConnectCheckBox.Checked;
-			this.intervalLabel.Visible = this.autoConnectCheckBox.Checked;
-			this.passwordConfirmTextBox.Visible = this.autoConnectCheckBox.Checked;
-			this.passwordLabel.Visible = this.autoConnectCheckBox.Checked;
+			this.passwordTextBox.Visible = this.ShowPasswordCheck.Checked;
+			this.intervalLabel.Visible = this.ShowPasswordCheck.Checked;
+			this.passwordConfirmTextBox.Visible = this.ShowPasswordCheck.Checked;
+			this.passwordLabel.Visible = this.ShowPasswordCheck.Checked;
 		}
 
 		private void OnKeyBoxEnter(object sender, EventArgs e)
 		{
-			this.SsidTextBox.SelectionStart = 0;
-			this.SsidTextBox.SelectionLength = this.SsidTextBox.Text.Length;
+			this.PassphraseBox.SelectionStart = 0;
+			this.PassphraseBox.SelectionLength = this.PassphraseBox.Text.Length;
 		}
 
 		/// <summary>
@@ -444,8 +444,8 @@ namespace DraveFen.WifiWizard
 		/// </summary>
 		private void OnKeyBoxMouseUp(object sender, MouseEventArgs e)
 		{
-			this.SsidTextBox.SelectionStart = 0;
-			this.SsidTextBox.SelectionLength = this.SsidTextBox.Text.Length;
+			this.PassphraseBox.SelectionStart = 0;
+			this.PassphraseBox.SelectionLength = this.PassphraseBox.Text.Length;
 		}
 
 		private void OpenGuideLink(object sender, LinkLabelLinkClickedEventArgs e)
@@ -465,35 +465,35 @@ namespace DraveFen.WifiWizard
 			// The mask toggles only when forceBlankPassword is set.
 			if (Mainform.forceBlankPassword)
 			{
-				string text = this.SsidTextBox.Text;
-				if (this.SsidTextBox.PasswordChar != '*')
+				string text = this.PassphraseBox.Text;
+				if (this.PassphraseBox.PasswordChar != '*')
 				{
-					this.SsidTextBox.PasswordChar = '*';
+					this.PassphraseBox.PasswordChar = '*';
 				}
 				else
 				{
-					this.SsidTextBox.PasswordChar = '\0';
+					this.PassphraseBox.PasswordChar = '\0';
 				}
 				// The text is cleared and set back so it is shown again with the new mask
 				// character.
-				this.SsidTextBox.Text = "";
-				this.SsidTextBox.Text = text;
+				this.PassphraseBox.Text = "";
+				this.PassphraseBox.Text = text;
 			}
 		}
 
 		private void OnCertPasswordVisibilityClick(object sender, EventArgs e)
 		{
-			string text = this.UserNameTextBox.Text;
-			if (this.UserNameTextBox.PasswordChar != '*')
+			string text = this.EapPasswordBox.Text;
+			if (this.EapPasswordBox.PasswordChar != '*')
 			{
-				this.UserNameTextBox.PasswordChar = '*';
+				this.EapPasswordBox.PasswordChar = '*';
 			}
 			else
 			{
-				this.UserNameTextBox.PasswordChar = '\0';
+				this.EapPasswordBox.PasswordChar = '\0';
 			}
-			this.UserNameTextBox.Text = "";
-			this.UserNameTextBox.Text = text;
+			this.EapPasswordBox.Text = "";
+			this.EapPasswordBox.Text = text;
 		}
 
 		private void OnStartScan(object sender, EventArgs e)
@@ -547,7 +547,7 @@ namespace DraveFen.WifiWizard
 		private void OnPassphraseRefresh(object sender, EventArgs e)
 		{
 			// 65535 is the highest TCP/UDP port number.
-			this.passphraseBox.Text = this.ClampNumber(65535, this.passphraseBox.Text);
+			this.ServerPortBox.Text = this.ClampNumber(65535, this.ServerPortBox.Text);
 		}
 
 		private void OnNetworkDropDownOpened(object sender, EventArgs e)
@@ -579,9 +579,9 @@ namespace DraveFen.WifiWizard
 		{
 			if (this.SsidCombo.Text != Mainform.WifiSsid)
 			{
-				if (this.SsidCombo.Text.Length > 1 && this.SsidTextBox.Text == AppLinks.SavedPasswordMask)
+				if (this.SsidCombo.Text.Length > 1 && this.PassphraseBox.Text == AppLinks.SavedPasswordMask)
 				{
-					this.SsidTextBox.Text = "";
+					this.PassphraseBox.Text = "";
 					Mainform.forceBlankPassword = true;
 					this.ShowPasswordHint();
 				}
@@ -592,11 +592,11 @@ namespace DraveFen.WifiWizard
 		{
 			if (this.SsidCombo.Text == Mainform.WifiSsid)
 			{
-				this.SsidTextBox.Text = AppLinks.SavedPasswordMask;
+				this.PassphraseBox.Text = AppLinks.SavedPasswordMask;
 			}
-			else if (this.SsidCombo.Text != Mainform.WifiSsid && this.SsidCombo.Text.Length > 1 && this.SsidTextBox.Text == AppLinks.SavedPasswordMask)
+			else if (this.SsidCombo.Text != Mainform.WifiSsid && this.SsidCombo.Text.Length > 1 && this.PassphraseBox.Text == AppLinks.SavedPasswordMask)
 			{
-				this.SsidTextBox.Text = "";
+				this.PassphraseBox.Text = "";
 				Mainform.forceBlankPassword = true;
 				this.ShowPasswordHint();
 			}
@@ -606,13 +606,13 @@ namespace DraveFen.WifiWizard
 			{
 				if (Mainform.pendingOperations[this.SsidCombo.SelectedIndex - 1].Password.Length <= 0)
 				{
-					this.SsidTextBox.Text = "";
+					this.PassphraseBox.Text = "";
 					Mainform.forceBlankPassword = true;
 					this.ShowPasswordHint();
 				}
 				else
 				{
-					this.SsidTextBox.Text = Mainform.pendingOperations[this.SsidCombo.SelectedIndex - 1].Password;
+					this.PassphraseBox.Text = Mainform.pendingOperations[this.SsidCombo.SelectedIndex - 1].Password;
 					this.HidePasswordHint();
 				}
 				// Open authentication selects security item 2. Every other algorithm selects item
@@ -634,7 +634,7 @@ namespace DraveFen.WifiWizard
 				{
 					if (Mainform.completedOperations[i].Ssid == this.SsidCombo.Text && Mainform.completedOperations[i].Password.Length > 0)
 					{
-						this.SsidTextBox.Text = Mainform.completedOperations[i].Password;
+						this.PassphraseBox.Text = Mainform.completedOperations[i].Password;
 						this.HidePasswordHint();
 					}
 				}
@@ -642,7 +642,7 @@ namespace DraveFen.WifiWizard
 			// An empty first item clears the password and forces it blank.
 			if (this.SsidCombo.SelectedIndex == 0 && this.SsidCombo.Text.Length == 0)
 			{
-				this.SsidTextBox.Text = "";
+				this.PassphraseBox.Text = "";
 				Mainform.forceBlankPassword = true;
 				this.ShowPasswordHint();
 			}
@@ -673,27 +673,27 @@ namespace DraveFen.WifiWizard
 			}
 			if (power > 15)
 			{
-				this.authComboBox.SelectedIndex = 0;
+				this.PowerCombo.SelectedIndex = 0;
 				return;
 			}
 			if (power > 11)
 			{
-				this.authComboBox.SelectedIndex = 1;
+				this.PowerCombo.SelectedIndex = 1;
 				return;
 			}
 			if (power > 4)
 			{
-				this.authComboBox.SelectedIndex = 2;
+				this.PowerCombo.SelectedIndex = 2;
 				return;
 			}
-			this.authComboBox.SelectedIndex = 3;
+			this.PowerCombo.SelectedIndex = 3;
 		}
 
 		private void OnStaticIpToggled(object sender, StateChangedEventArgs e)
 		{
 			try
 			{
-				this.authComboBox.Visible = this.ShowPasswordCheck2.Checked && !Mainform.isSecure;
+				this.PowerCombo.Visible = this.ShowPasswordCheck2.Checked && !Mainform.isSecure;
 				this.keyLabel.Visible = this.ShowPasswordCheck2.Checked && !Mainform.isSecure;
 				this.dhcpCheck.Visible = this.ShowPasswordCheck2.Checked;
 				this.keyLengthLabel.Visible = (!this.ShowPasswordCheck2.Checked ? false : this.keyLengthLabel.Text.Length > 1);
@@ -719,9 +719,9 @@ namespace DraveFen.WifiWizard
 					this.certPathLabel.Visible = false;
 					this.certPathBox.Visible = false;
 					this.browseHintLabel.Visible = false;
-					this.PasswordTextBox.Visible = false;
+					this.UsernameBox.Visible = false;
 					this.browseLabel.Visible = false;
-					this.UserNameTextBox.Visible = false;
+					this.EapPasswordBox.Visible = false;
 					this.browseIcon.Visible = false;
 				}
 				else
@@ -819,7 +819,7 @@ namespace DraveFen.WifiWizard
 		{
 			// An empty box that is left before isInitialized is set forces a blank password and
 			// shows the hint.
-			if (this.SsidTextBox.Text.Length == 0 && !Mainform.isInitialized)
+			if (this.PassphraseBox.Text.Length == 0 && !Mainform.isInitialized)
 			{
 				Mainform.forceBlankPassword = true;
 				this.ShowPasswordHint();

@@ -58,19 +58,19 @@ namespace DraveFen.WifiWizard
             this.SsidCombo = new System.Windows.Forms.ComboBox();
             this.certificateLabel2 = new System.Windows.Forms.Label();
             this.infoIcon = new System.Windows.Forms.PictureBox();
-            this.SsidTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.PassphraseBox = new Telerik.WinControls.UI.RadTextBoxControl();
             this.dialogHintLabel = new System.Windows.Forms.Label();
             this.adapterIcon = new System.Windows.Forms.PictureBox();
             this.HintLabel = new System.Windows.Forms.Label();
             this.ShowPasswordCheck2 = new Telerik.WinControls.UI.RadCheckBox();
             this.keyLabel = new System.Windows.Forms.Label();
-            this.authComboBox = new System.Windows.Forms.ComboBox();
+            this.PowerCombo = new System.Windows.Forms.ComboBox();
             this.keyLengthLabel = new System.Windows.Forms.Label();
             this.authLabel = new System.Windows.Forms.Label();
             this.SecurityCombo = new System.Windows.Forms.ComboBox();
             this.browseLabel = new System.Windows.Forms.Label();
-            this.PasswordTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
-            this.UserNameTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.UsernameBox = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.EapPasswordBox = new Telerik.WinControls.UI.RadTextBoxControl();
             this.browseIcon = new System.Windows.Forms.PictureBox();
             this.certPathLabel = new System.Windows.Forms.Label();
             this.certPathBox = new Telerik.WinControls.UI.RadTextBoxControl();
@@ -104,11 +104,11 @@ namespace DraveFen.WifiWizard
             this.automaticRadio = new Telerik.WinControls.UI.RadRadioButton();
             this.manualRadio = new Telerik.WinControls.UI.RadRadioButton();
             this.domainHintLabel = new System.Windows.Forms.Label();
-            this.domainTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.ServerUrlBox = new Telerik.WinControls.UI.RadTextBoxControl();
             this.passphraseLabel = new System.Windows.Forms.Label();
-            this.passphraseBox = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.ServerPortBox = new Telerik.WinControls.UI.RadTextBoxControl();
             this.IntervalCombo = new System.Windows.Forms.ComboBox();
-            this.autoConnectCheckBox = new Telerik.WinControls.UI.RadCheckBox();
+            this.ShowPasswordCheck = new Telerik.WinControls.UI.RadCheckBox();
             this.passwordLabel = new System.Windows.Forms.Label();
             this.passwordTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
             this.intervalLabel = new System.Windows.Forms.Label();
@@ -311,19 +311,19 @@ namespace DraveFen.WifiWizard
             this.DetailsPage.Controls.Add(this.SsidCombo);
             this.DetailsPage.Controls.Add(this.certificateLabel2);
             this.DetailsPage.Controls.Add(this.infoIcon);
-            this.DetailsPage.Controls.Add(this.SsidTextBox);
+            this.DetailsPage.Controls.Add(this.PassphraseBox);
             this.DetailsPage.Controls.Add(this.dialogHintLabel);
             this.DetailsPage.Controls.Add(this.adapterIcon);
             this.DetailsPage.Controls.Add(this.HintLabel);
             this.DetailsPage.Controls.Add(this.ShowPasswordCheck2);
             this.DetailsPage.Controls.Add(this.keyLabel);
-            this.DetailsPage.Controls.Add(this.authComboBox);
+            this.DetailsPage.Controls.Add(this.PowerCombo);
             this.DetailsPage.Controls.Add(this.keyLengthLabel);
             this.DetailsPage.Controls.Add(this.authLabel);
             this.DetailsPage.Controls.Add(this.SecurityCombo);
             this.DetailsPage.Controls.Add(this.browseLabel);
-            this.DetailsPage.Controls.Add(this.PasswordTextBox);
-            this.DetailsPage.Controls.Add(this.UserNameTextBox);
+            this.DetailsPage.Controls.Add(this.UsernameBox);
+            this.DetailsPage.Controls.Add(this.EapPasswordBox);
             this.DetailsPage.Controls.Add(this.browseIcon);
             this.DetailsPage.Controls.Add(this.certPathLabel);
             this.DetailsPage.Controls.Add(this.certPathBox);
@@ -374,14 +374,14 @@ namespace DraveFen.WifiWizard
             this.infoIcon.Size = new System.Drawing.Size(16, 16);
             this.infoIcon.Image = global::Client.ResourceImages.LoadingImage;
             this.infoIcon.Visible = false;
-            // SsidTextBox
-            this.SsidTextBox.Name = "SsidTextBox";
-            this.SsidTextBox.Location = new System.Drawing.Point(16, 42);
-            this.SsidTextBox.Size = new System.Drawing.Size(240, 20);
-            this.SsidTextBox.PasswordChar = '*';
-            this.SsidTextBox.Enter += new System.EventHandler(this.OnKeyBoxEnter);
-            this.SsidTextBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnKeyBoxMouseUp);
-            this.SsidTextBox.Leave += new System.EventHandler(this.OnKeyBoxLeave);
+            // PassphraseBox
+            this.PassphraseBox.Name = "PassphraseBox";
+            this.PassphraseBox.Location = new System.Drawing.Point(16, 42);
+            this.PassphraseBox.Size = new System.Drawing.Size(240, 20);
+            this.PassphraseBox.PasswordChar = '*';
+            this.PassphraseBox.Enter += new System.EventHandler(this.OnKeyBoxEnter);
+            this.PassphraseBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnKeyBoxMouseUp);
+            this.PassphraseBox.Leave += new System.EventHandler(this.OnKeyBoxLeave);
             // dialogHintLabel
             this.dialogHintLabel.Name = "dialogHintLabel";
             this.dialogHintLabel.Location = new System.Drawing.Point(260, 44);
@@ -415,12 +415,12 @@ namespace DraveFen.WifiWizard
             this.keyLabel.Size = new System.Drawing.Size(100, 16);
             this.keyLabel.Text = "Transmit power:";
             this.keyLabel.Visible = false;
-            // authComboBox
-            this.authComboBox.Name = "authComboBox";
-            this.authComboBox.Location = new System.Drawing.Point(120, 114);
-            this.authComboBox.Size = new System.Drawing.Size(250, 21);
-            this.authComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.authComboBox.Visible = false;
+            // PowerCombo
+            this.PowerCombo.Name = "PowerCombo";
+            this.PowerCombo.Location = new System.Drawing.Point(120, 114);
+            this.PowerCombo.Size = new System.Drawing.Size(250, 21);
+            this.PowerCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.PowerCombo.Visible = false;
             // keyLengthLabel
             this.keyLengthLabel.Name = "keyLengthLabel";
             this.keyLengthLabel.Location = new System.Drawing.Point(120, 138);
@@ -445,17 +445,17 @@ namespace DraveFen.WifiWizard
             this.browseLabel.Size = new System.Drawing.Size(290, 16);
             this.browseLabel.Text = "User name and password:";
             this.browseLabel.Visible = false;
-            // PasswordTextBox
-            this.PasswordTextBox.Name = "PasswordTextBox";
-            this.PasswordTextBox.Location = new System.Drawing.Point(16, 206);
-            this.PasswordTextBox.Size = new System.Drawing.Size(130, 20);
-            this.PasswordTextBox.Visible = false;
-            // UserNameTextBox
-            this.UserNameTextBox.Name = "UserNameTextBox";
-            this.UserNameTextBox.Location = new System.Drawing.Point(152, 206);
-            this.UserNameTextBox.Size = new System.Drawing.Size(130, 20);
-            this.UserNameTextBox.PasswordChar = '*';
-            this.UserNameTextBox.Visible = false;
+            // UsernameBox
+            this.UsernameBox.Name = "UsernameBox";
+            this.UsernameBox.Location = new System.Drawing.Point(16, 206);
+            this.UsernameBox.Size = new System.Drawing.Size(130, 20);
+            this.UsernameBox.Visible = false;
+            // EapPasswordBox
+            this.EapPasswordBox.Name = "EapPasswordBox";
+            this.EapPasswordBox.Location = new System.Drawing.Point(152, 206);
+            this.EapPasswordBox.Size = new System.Drawing.Size(130, 20);
+            this.EapPasswordBox.PasswordChar = '*';
+            this.EapPasswordBox.Visible = false;
             // browseIcon
             this.browseIcon.Name = "browseIcon";
             this.browseIcon.Location = new System.Drawing.Point(288, 208);
@@ -652,9 +652,9 @@ namespace DraveFen.WifiWizard
             this.credentialsPage.Controls.Add(this.automaticRadio);
             this.credentialsPage.Controls.Add(this.manualRadio);
             this.credentialsPage.Controls.Add(this.domainHintLabel);
-            this.credentialsPage.Controls.Add(this.domainTextBox);
+            this.credentialsPage.Controls.Add(this.ServerUrlBox);
             this.credentialsPage.Controls.Add(this.passphraseLabel);
-            this.credentialsPage.Controls.Add(this.passphraseBox);
+            this.credentialsPage.Controls.Add(this.ServerPortBox);
             this.credentialsPage.Controls.Add(this.IntervalCombo);
             // automaticRadio
             this.automaticRadio.Name = "automaticRadio";
@@ -675,23 +675,23 @@ namespace DraveFen.WifiWizard
             this.domainHintLabel.Size = new System.Drawing.Size(110, 16);
             this.domainHintLabel.Text = "Server address:";
             this.domainHintLabel.Visible = false;
-            // domainTextBox
-            this.domainTextBox.Name = "domainTextBox";
-            this.domainTextBox.Location = new System.Drawing.Point(150, 68);
-            this.domainTextBox.Size = new System.Drawing.Size(360, 20);
-            this.domainTextBox.Visible = false;
+            // ServerUrlBox
+            this.ServerUrlBox.Name = "ServerUrlBox";
+            this.ServerUrlBox.Location = new System.Drawing.Point(150, 68);
+            this.ServerUrlBox.Size = new System.Drawing.Size(360, 20);
+            this.ServerUrlBox.Visible = false;
             // passphraseLabel
             this.passphraseLabel.Name = "passphraseLabel";
             this.passphraseLabel.Location = new System.Drawing.Point(36, 98);
             this.passphraseLabel.Size = new System.Drawing.Size(110, 16);
             this.passphraseLabel.Text = "Port:";
             this.passphraseLabel.Visible = false;
-            // passphraseBox
-            this.passphraseBox.Name = "passphraseBox";
-            this.passphraseBox.Location = new System.Drawing.Point(150, 96);
-            this.passphraseBox.Size = new System.Drawing.Size(80, 20);
-            this.passphraseBox.Visible = false;
-            this.passphraseBox.TextChanged += new System.EventHandler(this.OnPassphraseRefresh);
+            // ServerPortBox
+            this.ServerPortBox.Name = "ServerPortBox";
+            this.ServerPortBox.Location = new System.Drawing.Point(150, 96);
+            this.ServerPortBox.Size = new System.Drawing.Size(80, 20);
+            this.ServerPortBox.Visible = false;
+            this.ServerPortBox.TextChanged += new System.EventHandler(this.OnPassphraseRefresh);
             // IntervalCombo
             this.IntervalCombo.Name = "IntervalCombo";
             this.IntervalCombo.Items.AddRange(new object[] { "5 minutes", "15 minutes", "1 hour" });
@@ -705,19 +705,19 @@ namespace DraveFen.WifiWizard
             // passwordPage
             this.passwordPage.Name = "passwordPage";
             this.passwordPage.Title = "Device password";
-            this.passwordPage.Controls.Add(this.autoConnectCheckBox);
+            this.passwordPage.Controls.Add(this.ShowPasswordCheck);
             this.passwordPage.Controls.Add(this.passwordLabel);
             this.passwordPage.Controls.Add(this.passwordTextBox);
             this.passwordPage.Controls.Add(this.intervalLabel);
             this.passwordPage.Controls.Add(this.passwordConfirmTextBox);
             this.passwordPage.Controls.Add(this.passwordMismatchLabel);
             this.passwordPage.Controls.Add(this.certificateErrorLabel);
-            // autoConnectCheckBox
-            this.autoConnectCheckBox.Name = "autoConnectCheckBox";
-            this.autoConnectCheckBox.Location = new System.Drawing.Point(16, 12);
-            this.autoConnectCheckBox.Size = new System.Drawing.Size(400, 22);
-            this.autoConnectCheckBox.Text = "Protect the device with a password";
-            this.autoConnectCheckBox.ToggleStateChanged += new System.EventHandler<Telerik.WinControls.UI.StateChangedEventArgs>(this.OnProxyToggled);
+            // ShowPasswordCheck
+            this.ShowPasswordCheck.Name = "ShowPasswordCheck";
+            this.ShowPasswordCheck.Location = new System.Drawing.Point(16, 12);
+            this.ShowPasswordCheck.Size = new System.Drawing.Size(400, 22);
+            this.ShowPasswordCheck.Text = "Protect the device with a password";
+            this.ShowPasswordCheck.ToggleStateChanged += new System.EventHandler<Telerik.WinControls.UI.StateChangedEventArgs>(this.OnProxyToggled);
             // passwordLabel
             this.passwordLabel.Name = "passwordLabel";
             this.passwordLabel.Location = new System.Drawing.Point(36, 46);

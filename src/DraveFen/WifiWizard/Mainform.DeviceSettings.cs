@@ -138,8 +138,8 @@ namespace DraveFen.WifiWizard
             }
 
             //Loop through each device.
-            pageTitle = domainTextBox.Text;
-            savedPassword = passphraseBox.Text;
+            PreviousServerUrl = ServerUrlBox.Text;
+            PreviousServerPort = ServerPortBox.Text;
 
             for (int i = 0; i < DeviceHandles.Length; i++)
             {
@@ -147,14 +147,14 @@ namespace DraveFen.WifiWizard
                 {
                     //Set the dravefen server port.
                     UsbHidLink.WriteBytesToMemory(
-                        passphraseBox.Text,
+                        ServerPortBox.Text,
                         false,
                         Devices[i].LTS_PORT,
                         i);
 
                     //Write the dravefen server url.
                     bool isLoaded = UsbHidLink.WriteBytesToMemory(
-                        domainTextBox.Text,
+                        ServerUrlBox.Text,
                         Devices[i].LTS_URL,
                         i);
 
@@ -186,7 +186,7 @@ namespace DraveFen.WifiWizard
                             (ushort)UsbHidLink.ReadUint32(portBytes, false);
                         // Interfaces skip this block, so their ProductInfo keeps the old URL and
                         // port, and only their memory image changes.
-                        Devices[i].ProductInfo.NetworkInfo.LTServerURL = this.domainTextBox.Text;
+                        Devices[i].ProductInfo.NetworkInfo.LTServerURL = this.ServerUrlBox.Text;
                     }
                 }
             }
@@ -203,7 +203,7 @@ namespace DraveFen.WifiWizard
             {
                 if (DeviceHandles[i] != null)
                 {
-                    if (autoConnectCheckBox.Checked)
+                    if (ShowPasswordCheck.Checked)
                     {
                         // A password is skipped only when it is empty or equal to the stored one
                         // and also the same length as it. An empty box with a non-empty stored
@@ -808,9 +808,9 @@ namespace DraveFen.WifiWizard
                             //If we didn't  capture the enteprise file key.
                             if (WpaPskBytes == null)
                             {
-                                if (this.SsidTextBox.Text == WizardConstants.HiddenPasswordPlaceholder)
+                                if (this.PassphraseBox.Text == WizardConstants.HiddenPasswordPlaceholder)
                                 {
-                                    this.SsidTextBox.Text = string.Empty;
+                                    this.PassphraseBox.Text = string.Empty;
                                 }
                             }
 
@@ -820,7 +820,7 @@ namespace DraveFen.WifiWizard
                                 // The same SSID with the placeholder passphrase reuses the
                                 // captured PSK bytes, so no key is generated. WpaPskBytes.Length
                                 // throws here if WpaPskBytes is null.
-                                if (this.SsidTextBox.Text == WizardConstants.HiddenPasswordPlaceholder && WpaPskBytes.Length != 0)
+                                if (this.PassphraseBox.Text == WizardConstants.HiddenPasswordPlaceholder && WpaPskBytes.Length != 0)
                                 {
                                     //Don't update the ssid list if using same ssid
                                     UsbHidLink.WriteBytesToMemory(
@@ -853,9 +853,9 @@ namespace DraveFen.WifiWizard
                             }
 
                             //A password was inputted and its not the hidden password placeholder.
-                            if (this.SsidTextBox.Text.Length > 0)
+                            if (this.PassphraseBox.Text.Length > 0)
                             {
-                                if (this.SsidTextBox.Text != WizardConstants.HiddenPasswordPlaceholder)
+                                if (this.PassphraseBox.Text != WizardConstants.HiddenPasswordPlaceholder)
                                 {
                                     //Modified the network ssid. Exchange the keys for the new ssid.
                                     if (this.SsidCombo.Text.Length > 0)
@@ -879,7 +879,7 @@ namespace DraveFen.WifiWizard
                                             // SSID. A null or empty result sets error code 2 and
                                             // skips the key write.
                                             byte[] key = UsbHidLink.GenerateWpaKey(
-                                                this.SsidTextBox.Text,
+                                                this.PassphraseBox.Text,
                                                 this.SsidCombo.Text);
                                             if (key != null && key.Length != 0)
                                             {
@@ -907,7 +907,7 @@ namespace DraveFen.WifiWizard
                                             WPASetting info = new WPASetting();
                                             info.AuthMethod = WIFI_AUTH_METHOD.WIFI_PASSWORD;
                                             info.SSID = this.SsidCombo.Text;
-                                            info.Password = this.SsidTextBox.Text;
+                                            info.Password = this.PassphraseBox.Text;
                                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Add(info);
                                         }
 
@@ -952,7 +952,7 @@ namespace DraveFen.WifiWizard
                             //Nothing changed.
                             if (this.SsidCombo.Text == WifiSsid)
                             {
-                                if (this.SsidTextBox.Text == WizardConstants.HiddenPasswordPlaceholder)
+                                if (this.PassphraseBox.Text == WizardConstants.HiddenPasswordPlaceholder)
                                 {
                                     continue;
                                 }
@@ -970,7 +970,7 @@ namespace DraveFen.WifiWizard
                                 {
                                     // A non-empty SSID with an empty passphrase marks the input
                                     // invalid and leaves the settings unchanged.
-                                    if (this.SsidTextBox.Text.Length == 0)
+                                    if (this.PassphraseBox.Text.Length == 0)
                                     {
                                         //Password is invalid.
                                         valid = false;
@@ -982,7 +982,7 @@ namespace DraveFen.WifiWizard
                                 WPASetting info = new WPASetting();
                                 info.AuthMethod = WIFI_AUTH_METHOD.WIFI_PASSWORD;
                                 info.SSID = this.SsidCombo.Text;
-                                info.Password = this.SsidTextBox.Text;
+                                info.Password = this.PassphraseBox.Text;
                                 Devices[i].ProductInfo.NetworkInfo.WPASettings.Add(info);
                             }
                         }
@@ -999,7 +999,7 @@ namespace DraveFen.WifiWizard
                             this.WifiDirty = false;
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Clear();
                         }
-                        else if (this.PasswordTextBox.Text.Length == 0 || this.UserNameTextBox.Text.Length == 0)
+                        else if (this.UsernameBox.Text.Length == 0 || this.EapPasswordBox.Text.Length == 0)
                         {
                             valid = false;
                         }
@@ -1009,8 +1009,8 @@ namespace DraveFen.WifiWizard
                             WPASetting info = new WPASetting();
                             info.AuthMethod = WIFI_AUTH_METHOD.WIFI_ENTERPRISE;
                             info.SSID = this.SsidCombo.Text;
-                            info.Username = this.PasswordTextBox.Text;
-                            info.Password = this.UserNameTextBox.Text;
+                            info.Username = this.UsernameBox.Text;
+                            info.Password = this.EapPasswordBox.Text;
                             Devices[i].ProductInfo.NetworkInfo.WPASettings.Add(info);
                         }
                     }
@@ -1056,8 +1056,8 @@ namespace DraveFen.WifiWizard
                             WPASetting info = new WPASetting();
                             info.AuthMethod = WIFI_AUTH_METHOD.WIFI_CERT;
                             info.SSID = this.SsidCombo.Text;
-                            info.Username = this.PasswordTextBox.Text;
-                            info.Password = this.UserNameTextBox.Text;
+                            info.Username = this.UsernameBox.Text;
+                            info.Password = this.EapPasswordBox.Text;
 
                             // A file that can't be opened or read gives the file-missing code;
                             // the setting is still added.
@@ -1130,20 +1130,20 @@ namespace DraveFen.WifiWizard
         /// </summary>
         private void ApplyWifiPower()
         {
-            if (this.authComboBox.Visible)
+            if (this.PowerCombo.Visible)
             {
                 // Maps the power choice to dBm: index 0 gives 18, index 1 gives 14, and index 2
                 // gives 8. Any other index leaves 0.
                 byte dbm = 0;
-                if (this.authComboBox.SelectedIndex == 2)
+                if (this.PowerCombo.SelectedIndex == 2)
                 {
                     dbm = 8;
                 }
-                else if (this.authComboBox.SelectedIndex == 1)
+                else if (this.PowerCombo.SelectedIndex == 1)
                 {
                     dbm = 14;
                 }
-                else if (this.authComboBox.SelectedIndex == 0)
+                else if (this.PowerCombo.SelectedIndex == 0)
                 {
                     dbm = 18;
                 }

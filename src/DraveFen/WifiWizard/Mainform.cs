@@ -74,9 +74,9 @@ namespace DraveFen.WifiWizard
 
         private static string headerText;
 
-        private static string pageTitle;
+        private static string PreviousServerUrl;
 
-        private static string savedPassword;
+        private static string PreviousServerPort;
 
         private static string nextButtonText;
 
@@ -323,7 +323,7 @@ namespace DraveFen.WifiWizard
 
         private Label MessageLabel;
 
-        private ComboBox authComboBox;
+        private ComboBox PowerCombo;
 
         private Label keyLabel;
 
@@ -399,7 +399,7 @@ namespace DraveFen.WifiWizard
 
         private Label autoConnectLabel;
 
-        private RadCheckBox autoConnectCheckBox;
+        private RadCheckBox ShowPasswordCheck;
 
         private RadRadioButton silentModeRadio;
 
@@ -417,13 +417,13 @@ namespace DraveFen.WifiWizard
 
         private RadRadioButton automaticRadio;
 
-        private RadTextBoxControl passphraseBox;
+        private RadTextBoxControl ServerPortBox;
 
         private Label passphraseLabel;
 
         private Label domainHintLabel;
 
-        private RadTextBoxControl domainTextBox;
+        private RadTextBoxControl ServerUrlBox;
 
         private Label certificateLabel;
 
@@ -509,7 +509,7 @@ namespace DraveFen.WifiWizard
 
         private Label warningNoteLabel;
 
-        private RadTextBoxControl SsidTextBox;
+        private RadTextBoxControl PassphraseBox;
 
         private PictureBox warningIcon;
 
@@ -597,7 +597,7 @@ namespace DraveFen.WifiWizard
 
         private Button advancedButton;
 
-        private RadTextBoxControl UserNameTextBox;
+        private RadTextBoxControl EapPasswordBox;
 
         private Label browseLabel;
 
@@ -609,7 +609,7 @@ namespace DraveFen.WifiWizard
 
         private Label certPathLabel;
 
-        private RadTextBoxControl PasswordTextBox;
+        private RadTextBoxControl UsernameBox;
 
         private Label dialogHintLabel;
 
@@ -676,11 +676,11 @@ namespace DraveFen.WifiWizard
             ProfileName = Resources.GetString("outdatedsoftwareversion");
             // Items are cleared and re-added in a fixed order, so each entry's index depends on
             // its position here.
-            this.authComboBox.Items.Clear();
-            this.authComboBox.Items.Add(Resources.GetString("logtagsettings"));
-            this.authComboBox.Items.Add(Resources.GetString("wirelesstechnology"));
-            this.authComboBox.Items.Add(Resources.GetString("wirelessconnection"));
-            this.authComboBox.Items.Add(Resources.GetString("wirelesssecurity"));
+            this.PowerCombo.Items.Clear();
+            this.PowerCombo.Items.Add(Resources.GetString("logtagsettings"));
+            this.PowerCombo.Items.Add(Resources.GetString("wirelesstechnology"));
+            this.PowerCombo.Items.Add(Resources.GetString("wirelessconnection"));
+            this.PowerCombo.Items.Add(Resources.GetString("wirelesssecurity"));
             this.SecurityCombo.Items.Clear();
             this.SecurityCombo.Items.Add(new RadListDataItem(Resources.GetString("dhcp")));
             this.SecurityCombo.Items.Add(new RadListDataItem(Resources.GetString("autoip")));
@@ -690,7 +690,7 @@ namespace DraveFen.WifiWizard
             this.modeComboBox.Items.Add("/8 " + Resources.GetString("subnetmaskbits"));
             this.modeComboBox.Items.Add("/16 " + Resources.GetString("subnetmaskbits"));
             this.modeComboBox.Items.Add("/24 " + Resources.GetString("subnetmaskbits"));
-            pageTitle = Resources.GetString("wifidefaultticket");
+            PreviousServerUrl = Resources.GetString("wifidefaultticket");
             // Several attached devices force the same mode as the -manual switch, and the radio
             // button is shown only in that mode.
             if (Diagnostics2.MultipleDraveFenDevicesAttached())
@@ -1009,10 +1009,10 @@ namespace DraveFen.WifiWizard
                 }
                 // A true result cancels the move and puts 173 back in the box. The upper limit
                 // passed is 65535.
-                if (this.ValidateOctet(this.passphraseBox, 65535, true))
+                if (this.ValidateOctet(this.ServerPortBox, 65535, true))
                 {
                     e.Cancel = true;
-                    this.passphraseBox.Text = "173";
+                    this.ServerPortBox.Text = "173";
                 }
                 else
                 {
