@@ -29,24 +29,24 @@ namespace DraveFen.WifiWizard
 				collectingResults = false;
 				isDirty = false;
 				scanStartTime = DateTime.UtcNow;
-				bool flag = ActionsTimer.Change(1000, -1);
+				ActionsTimer.Change(1000, -1);
 			}
 			else
 			{
 				if (finishingScan)
 				{
-					bool flag1 = true;
+					bool scanFinished = true;
 					// The scan is finished only when no adapter is still InProgress. Otherwise
 					// progress updates and the timer checks again after 1 s.
 					for (int i = 0; i < Mainform.Devices.Length; i++)
 					{
 						if (Mainform.Devices[i].Result == AppLinks.NetworkEntry.InProgress)
 						{
-							flag1 = false;
+							scanFinished = false;
 						}
 					}
 					Mainform.instance.UpdateProgress(false, true);
-					if (flag1)
+					if (scanFinished)
 					{
 						finishingScan = false;
 						Mainform.hideOnClose = false;
@@ -59,14 +59,14 @@ namespace DraveFen.WifiWizard
 						{
 							if (Mainform.Devices[j].State != Api.DeviceState.IsValid)
 							{
-								object obj = Mainform.instance.ErrorLabel.Invoke(new MethodInvoker(() => Mainform.instance.ErrorLabel.Text = Mainform.Resources.GetString(Diagnostics2.DescribeResult(TypeDescriptor.FailCode))));
+								Mainform.instance.ErrorLabel.Invoke(new MethodInvoker(() => Mainform.instance.ErrorLabel.Text = Mainform.Resources.GetString(Diagnostics2.DescribeResult(TypeDescriptor.FailCode))));
 								RedirectEnabled = false;
 							}
 							else if (Mainform.Devices[j].Result != AppLinks.NetworkEntry.Connected)
 							{
 								if (Mainform.Devices[j].Result != AppLinks.NetworkEntry.UpgradeRequired)
 								{
-									object obj1 = Mainform.instance.ErrorLabel.Invoke(new MethodInvoker(() => Mainform.instance.ErrorLabel.Text = Mainform.Resources.GetString(Diagnostics2.DescribeResult(TypeDescriptor.FailCode))));
+									Mainform.instance.ErrorLabel.Invoke(new MethodInvoker(() => Mainform.instance.ErrorLabel.Text = Mainform.Resources.GetString(Diagnostics2.DescribeResult(TypeDescriptor.FailCode))));
 									RedirectEnabled = false;
 								}
 							}
@@ -76,11 +76,11 @@ namespace DraveFen.WifiWizard
 							Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.domainHintLabel.Text = ResourceStrings.Get(3406)));
 							if (RedirectEnabled)
 							{
-								object obj3 = Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.ServerUrlBox.Text = Convert.ToString(Mainform.Devices[0].NetworkPassword)));
+								Mainform.instance.Invoke(new MethodInvoker(() => Mainform.instance.ServerUrlBox.Text = Convert.ToString(Mainform.Devices[0].NetworkPassword)));
 							}
 						}
 					}
-					bool flag2 = ActionsTimer.Change(1000, -1);
+					ActionsTimer.Change(1000, -1);
 				}
 				else
 				{
@@ -92,23 +92,23 @@ namespace DraveFen.WifiWizard
 						int length = Mainform.DeviceSerials.Length * 2;
 						if (!Mainform.isDirty && !Mainform.collectingResults)
 						{
-							if ((DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > (double)(10 + length))
+							if ((DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > 10 + length)
 							{
-								Mainform.extendedWait = (DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > (double)(27 + length);
+								Mainform.extendedWait = (DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > 27 + length;
 								Mainform.instance.ScanForAdapters();
 								// Move on to collecting once every label has an adapter, or once
 								// the time limit passes with fewer adapters.
-								if (Mainform.Devices.Length == Mainform.DeviceSerials.Length || (DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > (double)(28 + length))
+								if (Mainform.Devices.Length == Mainform.DeviceSerials.Length || (DateTime.UtcNow - Mainform.scanStartTime).TotalSeconds > 28 + length)
 								{
 									Mainform.isDirty = true;
 								}
 								if (Mainform.isDirty)
 								{
-									bool flag3 = ActionsTimer.Change(4000, -1);
+									ActionsTimer.Change(4000, -1);
 								}
 								else
 								{
-									bool flag4 = ActionsTimer.Change(1500, -1);
+									ActionsTimer.Change(1500, -1);
 								}
 								return;
 							}
@@ -120,7 +120,7 @@ namespace DraveFen.WifiWizard
 							Mainform.CollectResults(true);
 							Mainform.collectingResults = true;
 							Mainform.isDirty = false;
-							bool flag5 = ActionsTimer.Change(5000, -1);
+							ActionsTimer.Change(5000, -1);
 							return;
 						}
 						if (Mainform.collectingResults)
@@ -165,12 +165,12 @@ namespace DraveFen.WifiWizard
 							}
 							// The review ends only when no entry is InProgress or Pending. Until
 							// then the timer keeps polling every second.
-							bool item = true;
+							bool reviewFinished = true;
 							for (int l = 0; l < Mainform.networks.Length; l++)
 							{
 								if (Mainform.networks[l] == AppLinks.NetworkEntry.InProgress || Mainform.networks[l] == AppLinks.NetworkEntry.Pending)
 								{
-									item = false;
+									reviewFinished = false;
 								}
 							}
 							// networks[0] is read with no length check, so networks must hold at
@@ -192,13 +192,13 @@ namespace DraveFen.WifiWizard
 							{
 								Mainform.ShowDeviceStatus(5, Mainform.networks[4]);
 							}
-							if (item)
+							if (reviewFinished)
 							{
 								Mainform.pendingReview = false;
 								Mainform.hideOnClose = false;
 							}
 						}
-						bool flag6 = ActionsTimer.Change(1000, -1);
+						ActionsTimer.Change(1000, -1);
 						return;
 					}
 					if (Mainform.pollingEnabled)
@@ -234,11 +234,11 @@ namespace DraveFen.WifiWizard
 							// disposed, and the empty catch swallows it.
 							if (!Mainform.autoRefreshEnabled)
 							{
-								bool flag7 = Mainform.ActionsTimer.Change(1000, -1);
+								Mainform.ActionsTimer.Change(1000, -1);
 							}
 							else
 							{
-								bool flag8 = Mainform.ActionsTimer.Change(3000, -1);
+								Mainform.ActionsTimer.Change(3000, -1);
 							}
 						}
 						catch
@@ -347,7 +347,7 @@ namespace DraveFen.WifiWizard
 			}
 			catch
 			{
-				Process process = Process.Start(ResourceStrings.Get(2292), AppLinks.VendorUrl);
+				Process.Start(ResourceStrings.Get(2292), AppLinks.VendorUrl);
 			}
 		}
 
@@ -355,11 +355,11 @@ namespace DraveFen.WifiWizard
 		{
 			try
 			{
-				Process process = Process.Start(AppLinks.DocumentationUrl);
+				Process.Start(AppLinks.DocumentationUrl);
 			}
 			catch
 			{
-				Process process1 = Process.Start(ResourceStrings.Get(2292), AppLinks.DocumentationUrl);
+				Process.Start(ResourceStrings.Get(2292), AppLinks.DocumentationUrl);
 			}
 		}
 
@@ -368,7 +368,7 @@ namespace DraveFen.WifiWizard
 			this.Cursor = Cursors.WaitCursor;
 			// The task is not awaited. The wait cursor stays until the timer resets it once the
 			// scan finishes.
-			Task obj = this.SelectSettingsFromHELIOS_Next();
+			this.SelectSettingsFromHELIOS_Next();
 		}
 
 		private void OpenForumLink(object sender, LinkLabelLinkClickedEventArgs e)
@@ -379,7 +379,7 @@ namespace DraveFen.WifiWizard
 			}
 			catch
 			{
-				Process process1 = Process.Start(ResourceStrings.Get(2292), AppLinks.SupportUrl);
+				Process.Start(ResourceStrings.Get(2292), AppLinks.SupportUrl);
 			}
 		}
 
@@ -387,11 +387,11 @@ namespace DraveFen.WifiWizard
 		{
 			try
 			{
-				Process process = Process.Start(AppLinks.SupportUrl);
+				Process.Start(AppLinks.SupportUrl);
 			}
 			catch
 			{
-				Process process1 = Process.Start(ResourceStrings.Get(2292), AppLinks.SupportUrl);
+				Process.Start(ResourceStrings.Get(2292), AppLinks.SupportUrl);
 			}
 		}
 
@@ -456,7 +456,7 @@ namespace DraveFen.WifiWizard
 			}
 			catch
 			{
-				Process process1 = Process.Start(ResourceStrings.Get(2292), AppLinks.DocumentationUrl);
+				Process.Start(ResourceStrings.Get(2292), AppLinks.DocumentationUrl);
 			}
 		}
 
@@ -561,7 +561,7 @@ namespace DraveFen.WifiWizard
 			// Pads the list to at least three entries with blanks.
 			while (this.SsidCombo.Items.Count < 3)
 			{
-				int num = this.SsidCombo.Items.Add("");
+				this.SsidCombo.Items.Add("");
 			}
 		}
 
@@ -701,7 +701,7 @@ namespace DraveFen.WifiWizard
 				// to the UI thread when needed.
 				if (this.PasswordHintLabel.InvokeRequired)
 				{
-					object obj = this.PasswordHintLabel.Invoke(new MethodInvoker(this.SyncPasswordHintVisibility));
+					this.PasswordHintLabel.Invoke(new MethodInvoker(this.SyncPasswordHintVisibility));
 				}
 				else
 				{
