@@ -162,7 +162,7 @@ namespace Api
 
                 if (IsLoggingEnabled)
                 {
-                    Resources.id(DateTime.Now.ToString() +  PacketSplitCharacter +
+                    Resources.WriteLog(DateTime.Now.ToString() +  PacketSplitCharacter +
                                 ApiAccessCharacters +
                                 DescribeRequest(response.RequestMessage) + PacketSplitCharacter +
                                 ReceiveHeadersCharacters +
@@ -184,7 +184,7 @@ namespace Api
             }
             catch (Exception ex)
             {
-                Resources.id("Help File Failed : " + DateTime.Now.ToString() + ex.ToString());
+                Resources.WriteLog("Help File Failed : " + DateTime.Now.ToString() + ex.ToString());
                 return -4;
             }
         }
@@ -210,7 +210,7 @@ namespace Api
 
                 if (IsLoggingEnabled)
                 {
-                    Resources.id(DateTime.Now.ToString() + PacketSplitCharacter +
+                    Resources.WriteLog(DateTime.Now.ToString() + PacketSplitCharacter +
                                 ApiAccessCharacters +
                                 DescribeRequest(response.RequestMessage) + PacketSplitCharacter +
                                 ReceiveHeadersCharacters +
@@ -255,7 +255,7 @@ namespace Api
                 // Unused marks a failure to reach the server. 0 marks any other exception. This
                 // lets callers tell an unreachable service from other errors.
                 if (LastError != null && LastError.Contains("ConnectFailure")) { LastStatusCode = HttpStatusCode.Unused; } else {  LastStatusCode = 0; }
-                Resources.id("Login Failed : " + DateTime.Now.ToString() + ex.ToString());                
+                Resources.WriteLog("Login Failed : " + DateTime.Now.ToString() + ex.ToString());                
                 return false;
             }
         }
@@ -274,7 +274,7 @@ namespace Api
                 HttpResponseMessage response = await HTTPClient.GetAsync(BaseUrl + "Help/GetHelp?OwnerID=" + SelectedTeam.ID.ToString() + "&docID=" + suffix);
                 if (IsLoggingEnabled)
                 {
-                    Resources.id(DateTime.Now.ToString() +  PacketSplitCharacter +
+                    Resources.WriteLog(DateTime.Now.ToString() +  PacketSplitCharacter +
                                 ApiAccessCharacters +
                                 DescribeRequest(response.RequestMessage) + PacketSplitCharacter +
                                 ReceiveHeadersCharacters +
@@ -295,7 +295,7 @@ namespace Api
             }
             catch (Exception ex)
             {
-                Resources.id("HelpDoc Failed : " + DateTime.Now.ToString() + ex.ToString());
+                Resources.WriteLog("HelpDoc Failed : " + DateTime.Now.ToString() + ex.ToString());
             }
             return -1;
         }
@@ -316,7 +316,7 @@ namespace Api
 
                 if (IsLoggingEnabled)
                 {
-                    Resources.id(DateTime.Now.ToString() + PacketSplitCharacter +
+                    Resources.WriteLog(DateTime.Now.ToString() + PacketSplitCharacter +
                                 ApiAccessCharacters +
                                 DescribeRequest(response.RequestMessage) + PacketSplitCharacter +
                                 ReceiveHeadersCharacters +
@@ -350,7 +350,7 @@ namespace Api
             }
             catch (Exception ex)
             {
-                Resources.id("List Devices Failed : " + DateTime.Now.ToString() + ex.ToString());
+                Resources.WriteLog("List Devices Failed : " + DateTime.Now.ToString() + ex.ToString());
             }
         }
 
@@ -364,7 +364,7 @@ namespace Api
 
                 if (IsLoggingEnabled)
                 {
-                    Resources.id(DateTime.Now.ToString() + PacketSplitCharacter +
+                    Resources.WriteLog(DateTime.Now.ToString() + PacketSplitCharacter +
                                 ApiAccessCharacters +
                                 DescribeRequest(response.RequestMessage) + PacketSplitCharacter +
                                 ReceiveHeadersCharacters +
@@ -384,7 +384,7 @@ namespace Api
             }
             catch (Exception ex)
             {
-                Resources.id(StringTable.cq(17558) + DateTime.Now.ToString() + ex.ToString());
+                Resources.WriteLog(StringTable.cq(17558) + DateTime.Now.ToString() + ex.ToString());
             }
         }
 
@@ -398,7 +398,7 @@ namespace Api
 
                 if (IsLoggingEnabled)
                 {
-                    Resources.id(DateTime.Now.ToString() + PacketSplitCharacter +
+                    Resources.WriteLog(DateTime.Now.ToString() + PacketSplitCharacter +
                                 ApiAccessCharacters +
                                 DescribeRequest(response.RequestMessage) + PacketSplitCharacter +
                                 ReceiveHeadersCharacters +
@@ -418,7 +418,7 @@ namespace Api
             }
             catch (Exception ex)
             {
-                Resources.id(StringTable.cq(17558) + DateTime.Now.ToString() + ex.ToString());
+                Resources.WriteLog(StringTable.cq(17558) + DateTime.Now.ToString() + ex.ToString());
             }
             return 1;
         }
@@ -437,7 +437,7 @@ namespace Api
 
                 if (IsLoggingEnabled)
                 {
-                    Resources.id(DateTime.Now.ToString() +  PacketSplitCharacter +
+                    Resources.WriteLog(DateTime.Now.ToString() +  PacketSplitCharacter +
                                 ApiAccessCharacters +
                                 DescribeRequest(response.RequestMessage) + PacketSplitCharacter +
                                 ReceiveHeadersCharacters +
@@ -459,7 +459,7 @@ namespace Api
 
             catch (Exception ex)
             {
-                Resources.id("Load Connection File Failed : " + DateTime.Now.ToString() + ex.ToString());
+                Resources.WriteLog("Load Connection File Failed : " + DateTime.Now.ToString() + ex.ToString());
 
             }
             return 1;//error                   

@@ -28,7 +28,7 @@ internal static string LogPath = System.IO.Path.Combine(System.IO.Path.GetTempPa
 /// Appends one entry to the log file. A log that can't be written is skipped, so logging never
 /// stops the wizard.
 /// </summary>
-internal static void id(string text) {
+internal static void WriteLog(string text) {
 try { System.IO.File.AppendAllText(LogPath, text + System.Environment.NewLine); } catch (System.Exception) { }
 }
 }}

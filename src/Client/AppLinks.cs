@@ -6,7 +6,7 @@ namespace Client
     /// </summary>
     internal static class AppLinks
     {
-        internal static string fo = Api.UiConstants.EmptyText;
+        internal static string EmptyText = Api.UiConstants.EmptyText;
         internal static string VendorUrl = Api.UiConstants.FirstText;
         internal static string DocumentationUrl = Api.UiConstants.SecondText;
         internal static string SupportUrl = Api.UiConstants.ThirdText;

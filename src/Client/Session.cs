@@ -28,8 +28,8 @@ namespace Client
         /// One HttpClient is shared by all calls, and each call rewrites its default headers, so
         /// two requests started at once can race on the header collection.
         /// </summary>
-        private static HttpClient DPMETHOD = new HttpClient();
-        private static string DPFN = ResourceStrings.cu(1285);
+        private static HttpClient HTTPClient = new HttpClient();
+        private static string PacketSplitCharacter = ResourceStrings.cu(1285);
         /// <summary>
         /// Shape of the login reply; JsonConvert maps the reply's fields onto Token and Teams by
         /// property name.
@@ -261,17 +261,17 @@ namespace Client
             int returnWRID = -1;
             // This header setup is repeated inside the try; only the second one can be caught, so
             // a null CurrentLogin throws out of the method here instead of returning -1.
-            DPMETHOD.DefaultRequestHeaders.Clear();
-            DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+            HTTPClient.DefaultRequestHeaders.Clear();
+            HTTPClient.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
             try
             {
-                DPMETHOD.DefaultRequestHeaders.Clear();
-                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
-                HttpResponseMessage LastBuildResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(15525) + CurrentTeam.ID + ResourceStrings.cu(15594) + path);
+                HTTPClient.DefaultRequestHeaders.Clear();
+                HTTPClient.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage LastBuildResponse = await HTTPClient.GetAsync(BaseUrl + ResourceStrings.cu(15525) + CurrentTeam.ID + ResourceStrings.cu(15594) + path);
                 // The log entry is built only when logging is on, so the response text is not
                 // assembled for every request.
                 if (IsLoggingEnabled)
-                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + LastBuildResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + LastBuildResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + LastBuildResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + LastBuildResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                    Api.Resources.WriteLog(DateTime.Now + PacketSplitCharacter + ResourceStrings.cu(15629) + LastBuildResponse.RequestMessage + PacketSplitCharacter + ResourceStrings.cu(15648) + LastBuildResponse.Headers.ToString() + PacketSplitCharacter + ResourceStrings.cu(15667) + LastBuildResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + LastBuildResponse.ReasonPhrase.ToString() + PacketSplitCharacter + PacketSplitCharacter + PacketSplitCharacter);
                 if (LastBuildResponse.IsSuccessStatusCode)
                 {
                     returnWRID = await LastBuildResponse.Content.ReadAsAsync<int>();
@@ -281,9 +281,9 @@ namespace Client
                     returnWRID = -1;
                 }
             }
-            catch (Exception expc)
+            catch (Exception ex)
             {
-                k.hz(ResourceStrings.cu(15688) + DateTime.Now + expc);
+                Api.Resources.WriteLog(ResourceStrings.cu(15688) + DateTime.Now + ex);
                 return -1;
             }
             return returnWRID;
@@ -296,19 +296,19 @@ namespace Client
         {
             try
             {
-                DPMETHOD.DefaultRequestHeaders.Clear();
-                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
-                HttpResponseMessage WizardResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(15747) + teamId.ToString() + ResourceStrings.cu(15802) + path);
+                HTTPClient.DefaultRequestHeaders.Clear();
+                HTTPClient.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage WizardResponse = await HTTPClient.GetAsync(BaseUrl + ResourceStrings.cu(15747) + teamId.ToString() + ResourceStrings.cu(15802) + path);
                 if (IsLoggingEnabled)
-                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + WizardResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + WizardResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + WizardResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + WizardResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                    Api.Resources.WriteLog(DateTime.Now + PacketSplitCharacter + ResourceStrings.cu(15629) + WizardResponse.RequestMessage + PacketSplitCharacter + ResourceStrings.cu(15648) + WizardResponse.Headers.ToString() + PacketSplitCharacter + ResourceStrings.cu(15667) + WizardResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + WizardResponse.ReasonPhrase.ToString() + PacketSplitCharacter + PacketSplitCharacter + PacketSplitCharacter);
                 if (WizardResponse.IsSuccessStatusCode)
                 {
                     return 0;
                 }
             }
-            catch (Exception expc)
+            catch (Exception ex)
             {
-                k.hz(ResourceStrings.cu(15827) + DateTime.Now + expc);
+                Api.Resources.WriteLog(ResourceStrings.cu(15827) + DateTime.Now + ex);
             }
             return 1;
         }
@@ -320,19 +320,19 @@ namespace Client
         {
             try
             {
-                DPMETHOD.DefaultRequestHeaders.Clear();
-                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
-                HttpResponseMessage LogoutResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(15904) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965));
+                HTTPClient.DefaultRequestHeaders.Clear();
+                HTTPClient.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage LogoutResponse = await HTTPClient.GetAsync(BaseUrl + ResourceStrings.cu(15904) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965));
                 if (IsLoggingEnabled)
-                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + LogoutResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + LogoutResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + LogoutResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + LogoutResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                    Api.Resources.WriteLog(DateTime.Now + PacketSplitCharacter + ResourceStrings.cu(15629) + LogoutResponse.RequestMessage + PacketSplitCharacter + ResourceStrings.cu(15648) + LogoutResponse.Headers.ToString() + PacketSplitCharacter + ResourceStrings.cu(15667) + LogoutResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + LogoutResponse.ReasonPhrase.ToString() + PacketSplitCharacter + PacketSplitCharacter + PacketSplitCharacter);
                 if (LogoutResponse.IsSuccessStatusCode)
                 {
                     HasAccess = await LogoutResponse.Content.ReadAsAsync<bool>();
                 }
             }
-            catch (Exception expc)
+            catch (Exception ex)
             {
-                k.hz(ResourceStrings.cu(15968) + DateTime.Now + expc);
+                Api.Resources.WriteLog(ResourceStrings.cu(15968) + DateTime.Now + ex);
             }
         }
         /// <summary>
@@ -343,19 +343,19 @@ namespace Client
         {
             try
             {
-                DPMETHOD.DefaultRequestHeaders.Clear();
-                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
-                HttpResponseMessage uploadResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(16354) + CurrentTeam.ID + ResourceStrings.cu(15802) + path);
+                HTTPClient.DefaultRequestHeaders.Clear();
+                HTTPClient.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage uploadResponse = await HTTPClient.GetAsync(BaseUrl + ResourceStrings.cu(16354) + CurrentTeam.ID + ResourceStrings.cu(15802) + path);
                 if (IsLoggingEnabled)
-                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + uploadResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + uploadResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + uploadResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + uploadResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                    Api.Resources.WriteLog(DateTime.Now + PacketSplitCharacter + ResourceStrings.cu(15629) + uploadResponse.RequestMessage + PacketSplitCharacter + ResourceStrings.cu(15648) + uploadResponse.Headers.ToString() + PacketSplitCharacter + ResourceStrings.cu(15667) + uploadResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + uploadResponse.ReasonPhrase.ToString() + PacketSplitCharacter + PacketSplitCharacter + PacketSplitCharacter);
                 if (uploadResponse.IsSuccessStatusCode)
                 {
                     return await uploadResponse.Content.ReadAsAsync<int>();
                 }
             } 
-            catch (Exception expc)
+            catch (Exception ex)
             {
-                k.hz(ResourceStrings.cu(16429) + DateTime.Now + expc);
+                Api.Resources.WriteLog(ResourceStrings.cu(16429) + DateTime.Now + ex);
             }
             return -4;
         }
@@ -370,24 +370,24 @@ namespace Client
             {
                 // No token header is set before the POST, and this method does not clear the
                 // shared headers, so any header left by an earlier call is still sent.
-                HttpResponseMessage response = await DPMETHOD.PostAsJsonAsync(BaseUrl + ResourceStrings.cu(16200), request); //login
+                HttpResponseMessage response = await HTTPClient.PostAsJsonAsync(BaseUrl + ResourceStrings.cu(16200), request); //login
                 // The body is read before the status is checked, so it is also available when the
                 // status is not OK.
                 string result = await response.Content.ReadAsStringAsync();
                 LastStatusCode = response.StatusCode;
                 if (IsLoggingEnabled)
-                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + response.RequestMessage + DPFN + ResourceStrings.cu(15648) + response.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + response.StatusCode.ToString() + ResourceStrings.cu(3057) + response.ReasonPhrase.ToString() + DPFN + DPFN + DPFN + DPFN);
+                    Api.Resources.WriteLog(DateTime.Now + PacketSplitCharacter + ResourceStrings.cu(15629) + response.RequestMessage + PacketSplitCharacter + ResourceStrings.cu(15648) + response.Headers.ToString() + PacketSplitCharacter + ResourceStrings.cu(15667) + response.StatusCode.ToString() + ResourceStrings.cu(3057) + response.ReasonPhrase.ToString() + PacketSplitCharacter + PacketSplitCharacter + PacketSplitCharacter + PacketSplitCharacter);
                 // Only a 200 counts here; other 2xx codes go to the error branch with the status
                 // and reason as LastError.
                 if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
-                    LoginResult DPB = JsonConvert.DeserializeObject<LoginResult>(result);
+                    LoginResult loginResult = JsonConvert.DeserializeObject<LoginResult>(result);
                     LastError = string.Empty;
                     // A reply with a null Token throws NullReferenceException here and is handled
                     // by the catch. An empty Token returns false and leaves LastError empty.
-                    if (DPB != null && DPB.Token.Length > 0)
+                    if (loginResult != null && loginResult.Token.Length > 0)
                     {
-                        CurrentLogin = DPB;
+                        CurrentLogin = loginResult;
                         // Expiry is set to 24 hours after the moment the reply is received,
                         // counted in UTC. For example, a reply at 10:00 UTC gives an expiry of
                         // 10:00 UTC the next day.
@@ -402,21 +402,21 @@ namespace Client
                 }
                 response = null;
             }
-            catch (Exception DPERR)
+            catch (Exception ex)
             {
                 // The inner exception's message is kept where there is one, else the exception's
                 // own.
-                if (DPERR.InnerException != null && DPERR.InnerException.Message.Length > 0)
-                    LastError = DPERR.InnerException.Message;
+                if (ex.InnerException != null && ex.InnerException.Message.Length > 0)
+                    LastError = ex.InnerException.Message;
                 else
-                    LastError = DPERR.Message;
+                    LastError = ex.Message;
                 // Status Unused marks an error whose text contains a specific resource string, so
                 // callers can tell that case apart from the 0 set for other failures.
                 if (LastError != null && LastError.Contains(ResourceStrings.cu(16238)))
                     LastStatusCode = System.Net.HttpStatusCode.Unused;
                 else
                     LastStatusCode = 0;
-                k.hz(ResourceStrings.cu(16315) + DateTime.Now + DPERR);
+                Api.Resources.WriteLog(ResourceStrings.cu(16315) + DateTime.Now + ex);
             }
             return false;
         }
@@ -432,19 +432,19 @@ namespace Client
                 // non-null, while a failed status sets it to null.
                 if (Projects == null)
                     Projects = new List<Project>();
-                DPMETHOD.DefaultRequestHeaders.Clear();
-                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
-                HttpResponseMessage tooltipsResponse = await DPMETHOD.GetAsync(BaseUrl + ResourceStrings.cu(16090) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965));
+                HTTPClient.DefaultRequestHeaders.Clear();
+                HTTPClient.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage tooltipsResponse = await HTTPClient.GetAsync(BaseUrl + ResourceStrings.cu(16090) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965));
                 if (IsLoggingEnabled)
-                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + tooltipsResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + tooltipsResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + tooltipsResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + tooltipsResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                    Api.Resources.WriteLog(DateTime.Now + PacketSplitCharacter + ResourceStrings.cu(15629) + tooltipsResponse.RequestMessage + PacketSplitCharacter + ResourceStrings.cu(15648) + tooltipsResponse.Headers.ToString() + PacketSplitCharacter + ResourceStrings.cu(15667) + tooltipsResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + tooltipsResponse.ReasonPhrase.ToString() + PacketSplitCharacter + PacketSplitCharacter + PacketSplitCharacter);
                 if (tooltipsResponse.IsSuccessStatusCode)
                 {
-                    IEnumerable<Project> DPTG = await tooltipsResponse.Content.ReadAsAsync<IEnumerable<Project>>();
+                    IEnumerable<Project> projects = await tooltipsResponse.Content.ReadAsAsync<IEnumerable<Project>>();
                     // A null body keeps the old contents. An empty one clears the list.
-                    if (DPTG != null)
+                    if (projects != null)
                     {
                         Projects.Clear();
-                        foreach (Project tooltip in DPTG)
+                        foreach (Project tooltip in projects)
                         {
                             Projects.Add(tooltip);
                         }
@@ -456,9 +456,9 @@ namespace Client
                     Projects = null;
                 }
             }
-            catch (Exception expc)
+            catch (Exception ex)
             {
-                k.hz(ResourceStrings.cu(16147) + DateTime.Now + expc);
+                Api.Resources.WriteLog(ResourceStrings.cu(16147) + DateTime.Now + ex);
             }
         }
         /// <summary>
@@ -469,19 +469,19 @@ namespace Client
         {
             try
             {
-                DPMETHOD.DefaultRequestHeaders.Clear();
-                DPMETHOD.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
-                HttpResponseMessage tooltipUpdateResponse = await DPMETHOD.PostAsJsonAsync(BaseUrl + ResourceStrings.cu(16031) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965), project);
+                HTTPClient.DefaultRequestHeaders.Clear();
+                HTTPClient.DefaultRequestHeaders.Add(ResourceStrings.cu(15500), CurrentLogin.Token);
+                HttpResponseMessage tooltipUpdateResponse = await HTTPClient.PostAsJsonAsync(BaseUrl + ResourceStrings.cu(16031) + CurrentTeam.ID.ToString() + ResourceStrings.cu(15965), project);
                 if (IsLoggingEnabled)
-                    k.hz(DateTime.Now + DPFN + ResourceStrings.cu(15629) + tooltipUpdateResponse.RequestMessage + DPFN + ResourceStrings.cu(15648) + tooltipUpdateResponse.Headers.ToString() + DPFN + ResourceStrings.cu(15667) + tooltipUpdateResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + tooltipUpdateResponse.ReasonPhrase.ToString() + DPFN + DPFN + DPFN);
+                    Api.Resources.WriteLog(DateTime.Now + PacketSplitCharacter + ResourceStrings.cu(15629) + tooltipUpdateResponse.RequestMessage + PacketSplitCharacter + ResourceStrings.cu(15648) + tooltipUpdateResponse.Headers.ToString() + PacketSplitCharacter + ResourceStrings.cu(15667) + tooltipUpdateResponse.StatusCode.ToString() + ResourceStrings.cu(3057) + tooltipUpdateResponse.ReasonPhrase.ToString() + PacketSplitCharacter + PacketSplitCharacter + PacketSplitCharacter);
                 if (tooltipUpdateResponse.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     return 0;
                 }
             }
-            catch(Exception expc)
+            catch(Exception ex)
             {
-                k.hz(ResourceStrings.cu(15968) + DateTime.Now + expc);
+                Api.Resources.WriteLog(ResourceStrings.cu(15968) + DateTime.Now + ex);
             }
             return 1;
         }

@@ -18,7 +18,7 @@ namespace DraveFen.WifiWizard
 
         internal static void WriteLog(string text)
         {
-            Api.Resources.id(text);
+            Api.Resources.WriteLog(text);
         }
 
         internal static bool IsEmpty(string text)

@@ -136,7 +136,7 @@ namespace DraveFen.WifiWizard
         /// </summary>
         internal static void WriteLogFile(string text)
         {
-            Api.Resources.id(text);
+            Api.Resources.WriteLog(text);
         }
     }
 }
