@@ -3,14 +3,14 @@ using System.Collections.Generic;
 namespace Client
 {
     /// <summary>
-    /// One record of a device's Wi-Fi block: ba is the record's whole length (the value's length
-    /// plus the two bytes of ba and bb), bb its type and bc its value.
+    /// One record of a device's Wi-Fi block: Length is the record's whole length (the value's length
+    /// plus the two bytes of Length and Type), Type its type and Value its value.
     /// </summary>
     internal class InfoElement
     {
-        internal short ba;
-        internal byte bb;
-        internal List<byte> bc = new List<byte>();
+        internal short Length;
+        internal byte Type;
+        internal List<byte> Value = new List<byte>();
     }
 
     /// <summary>
@@ -22,14 +22,14 @@ namespace Client
         /// <summary>
         /// The length of all records together.
         /// </summary>
-        internal int bd
+        internal int TotalLength
         {
             get
             {
                 int length = 0;
                 foreach (InfoElement element in this)
                 {
-                    length += element.ba;
+                    length += element.Length;
                 }
                 return length;
             }
@@ -38,34 +38,34 @@ namespace Client
         /// <summary>
         /// Reads the records that start at offset, up to the end of the block or of ldata.
         /// </summary>
-        internal void be(List<byte> ldata, int offset)
+        internal void Read(List<byte> ldata, int offset)
         {
             Clear();
             while (offset + 1 < ldata.Count && ldata[offset] >= 2 && offset + ldata[offset] <= ldata.Count)
             {
                 InfoElement element = new InfoElement();
-                element.ba = ldata[offset];
-                element.bb = ldata[offset + 1];
-                element.bc.AddRange(ldata.GetRange(offset + 2, element.ba - 2));
+                element.Length = ldata[offset];
+                element.Type = ldata[offset + 1];
+                element.Value.AddRange(ldata.GetRange(offset + 2, element.Length - 2));
                 Add(element);
-                offset += element.ba;
+                offset += element.Length;
             }
         }
 
         /// <summary>
         /// Writes the records into ldata from offset on.
         /// </summary>
-        internal void bf(List<byte> ldata, int offset)
+        internal void Write(List<byte> ldata, int offset)
         {
             foreach (InfoElement element in this)
             {
-                ldata[offset] = (byte)element.ba;
-                ldata[offset + 1] = element.bb;
-                for (int i = 0; i < element.bc.Count; i++)
+                ldata[offset] = (byte)element.Length;
+                ldata[offset + 1] = element.Type;
+                for (int i = 0; i < element.Value.Count; i++)
                 {
-                    ldata[offset + 2 + i] = element.bc[i];
+                    ldata[offset + 2 + i] = element.Value[i];
                 }
-                offset += element.ba;
+                offset += element.Length;
             }
         }
     }

@@ -192,7 +192,7 @@ namespace DraveFen.WifiWizard
                 String strSsid = "";
                 bool found8021xEapMethod = false;
 
-                bAuthenticationEncodingBlock.be(ldata, WIFIEncodingBlockOffset);
+                bAuthenticationEncodingBlock.Read(ldata, WIFIEncodingBlockOffset);
 
                 found8021xEapMethod = false;
                 // Every record is scanned. The last record with bb 1 gives the SSID. Only the
@@ -201,21 +201,21 @@ namespace DraveFen.WifiWizard
                 foreach (InfoElement ablock in bAuthenticationEncodingBlock)
                 {
                     // get the SSID
-                    if (ablock.bb == 1)
+                    if (ablock.Type == 1)
                     {
                         // Encoding.ASCII turns any byte above 0x7F into '?', so a non-ASCII SSID
                         // does not read back unchanged.
-                        strSsid = Encoding.ASCII.GetString(ablock.bc.ToArray());// WIFI Friendly Name
+                        strSsid = Encoding.ASCII.GetString(ablock.Value.ToArray());// WIFI Friendly Name
                     }
 
-                    else if ((TempAuthMethod == WIFI_AUTH_METHOD.WIFI_AUTH_INVALID) && (ablock.bb == 6))
+                    else if ((TempAuthMethod == WIFI_AUTH_METHOD.WIFI_AUTH_INVALID) && (ablock.Type == 6))
                     {
                         try
                         {
                             // An empty bc throws here before found8021xEapMethod is set. The
                             // method then stays invalid, and a later bb 6 record can still be
                             // used. Any byte value casts to the enum without throwing.
-                            TempAuthMethod = (WIFI_AUTH_METHOD)ablock.bc[0];
+                            TempAuthMethod = (WIFI_AUTH_METHOD)ablock.Value[0];
                             found8021xEapMethod = true;
                         }
                         catch (Exception)
@@ -239,10 +239,10 @@ namespace DraveFen.WifiWizard
                         // The password comes from the first bb 2 record only.
                         foreach (InfoElement ablock in bAuthenticationEncodingBlock)
                         {
-                            if (ablock.bb == 2) //password
+                            if (ablock.Type == 2) //password
                             {
 
-                                WPASetting.Password = System.Text.Encoding.ASCII.GetString(ablock.bc.ToArray());
+                                WPASetting.Password = System.Text.Encoding.ASCII.GetString(ablock.Value.ToArray());
 
                                 break;
                             }
@@ -256,18 +256,18 @@ namespace DraveFen.WifiWizard
                         // 5 record. Either one keeps WPASetting's default if its record is absent.
                         foreach (InfoElement ablock in bAuthenticationEncodingBlock)
                         {
-                            if (ablock.bb == 4)
+                            if (ablock.Type == 4)
                             {
-                                WPASetting.Username = Encoding.ASCII.GetString(ablock.bc.ToArray());
+                                WPASetting.Username = Encoding.ASCII.GetString(ablock.Value.ToArray());
                                 break;
                             }
                         }
 
                         foreach (InfoElement ablock in bAuthenticationEncodingBlock)
                         {
-                            if (ablock.bb == 5)
+                            if (ablock.Type == 5)
                             {
-                                WPASetting.Password = Encoding.ASCII.GetString(ablock.bc.ToArray());
+                                WPASetting.Password = Encoding.ASCII.GetString(ablock.Value.ToArray());
                                 break;
                             }
                         }
@@ -321,46 +321,46 @@ namespace DraveFen.WifiWizard
                         // character, so Length equals the byte count. For example, SSID "Lab"
                         // gives 3 + 2 = 5. The one-byte method record follows the same rule: 1 + 2
                         // = 3.
-                        currbs.ba = (short)(WPASetting.SSID.Length + 2);
-                        currbs.bb = 1;
-                        currbs.bc.Clear();
-                        currbs.bc.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.SSID));
+                        currbs.Length = (short)(WPASetting.SSID.Length + 2);
+                        currbs.Type = 1;
+                        currbs.Value.Clear();
+                        currbs.Value.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.SSID));
                         block.Add(currbs);
 
                         currbs = new InfoElement();
-                        currbs.ba = (short)(WPASetting.Password.Length+2);
-                        currbs.bb = 2;
-                        currbs.bc.Clear();
-                        currbs.bc.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.Password));
+                        currbs.Length = (short)(WPASetting.Password.Length+2);
+                        currbs.Type = 2;
+                        currbs.Value.Clear();
+                        currbs.Value.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.Password));
                         block.Add(currbs);
 
                         //Field 3
                         currbs = new InfoElement();
-                        currbs.ba = 3;
-                        currbs.bb = 6;
-                        currbs.bc.Clear();
+                        currbs.Length = 3;
+                        currbs.Type = 6;
+                        currbs.Value.Clear();
                         // ParseWpaSettings casts these method bytes (PEAP 1, open 0, EAP-TLS 2)
                         // straight back to WIFI_AUTH_METHOD. They have to match that enum's values
                         // to be read back as the same method.
-                        currbs.bc.Add(1); //PEAP
+                        currbs.Value.Add(1); //PEAP
                         block.Add(currbs);
 
                         remainingRecords = true;
                     }
                     else if ((WPASetting.AuthMethod == WIFI_AUTH_METHOD.WIFI_AUTH_OPEN))
                     {
-                        currbs.ba = (short)(WPASetting.SSID.Length + 2);
-                        currbs.bb = 1;
-                        currbs.bc.Clear();
-                        currbs.bc.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.SSID));
+                        currbs.Length = (short)(WPASetting.SSID.Length + 2);
+                        currbs.Type = 1;
+                        currbs.Value.Clear();
+                        currbs.Value.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.SSID));
                         block.Add(currbs);
 
                         //Field 3
                         currbs = new InfoElement();
-                        currbs.ba = 3;
-                        currbs.bb = 6;
-                        currbs.bc.Clear();
-                        currbs.bc.Add(0); //None
+                        currbs.Length = 3;
+                        currbs.Type = 6;
+                        currbs.Value.Clear();
+                        currbs.Value.Add(0); //None
                         block.Add(currbs);
 
                         remainingRecords = true;
@@ -368,31 +368,31 @@ namespace DraveFen.WifiWizard
 
                     else if ((WPASetting.AuthMethod == WIFI_AUTH_METHOD.WIFI_AUTH_EAP_TLS))
                     {
-                        currbs.ba = (short)(WPASetting.SSID.Length + 2);
-                        currbs.bb = 1;
-                        currbs.bc.Clear();
-                        currbs.bc.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.SSID));
+                        currbs.Length = (short)(WPASetting.SSID.Length + 2);
+                        currbs.Type = 1;
+                        currbs.Value.Clear();
+                        currbs.Value.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.SSID));
                         block.Add(currbs);
 
                         currbs = new InfoElement();
-                        currbs.ba = (short)(WPASetting.Username.Length + 2);
-                        currbs.bb = 4;
-                        currbs.bc.Clear();
-                        currbs.bc.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.Username));
+                        currbs.Length = (short)(WPASetting.Username.Length + 2);
+                        currbs.Type = 4;
+                        currbs.Value.Clear();
+                        currbs.Value.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.Username));
                         block.Add(currbs);
 
                         currbs = new InfoElement();
-                        currbs.ba = (short)(WPASetting.Password.Length + 2);
-                        currbs.bb = 5;
-                        currbs.bc.Clear();
-                        currbs.bc.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.Password));
+                        currbs.Length = (short)(WPASetting.Password.Length + 2);
+                        currbs.Type = 5;
+                        currbs.Value.Clear();
+                        currbs.Value.AddRange(System.Text.Encoding.ASCII.GetBytes(WPASetting.Password));
                         block.Add(currbs);
 
                         currbs = new InfoElement();
-                        currbs.ba = 3;
-                        currbs.bb = 6;
-                        currbs.bc.Clear();
-                        currbs.bc.Add(2); //TLS
+                        currbs.Length = 3;
+                        currbs.Type = 6;
+                        currbs.Value.Clear();
+                        currbs.Value.Add(2); //TLS
                         block.Add(currbs);
 
                         remainingRecords = true;
@@ -400,9 +400,9 @@ namespace DraveFen.WifiWizard
 
                     if (remainingRecords)
                     {
-                        block.bf(ldata, WIFIEncodingBlockOffset);
+                        block.Write(ldata, WIFIEncodingBlockOffset);
 
-                        int RemainMemBlkIndex = WIFIEncodingBlockOffset + block.bd;
+                        int RemainMemBlkIndex = WIFIEncodingBlockOffset + block.TotalLength;
                         // Zeroes everything from the end of the new block up to
                         // WIFI_SETTINGS_LAST[0] + WIFI_SETTINGS_LAST[1], exclusive, so bytes left
                         // by a longer earlier block are cleared. For example, with offset 100, bd
