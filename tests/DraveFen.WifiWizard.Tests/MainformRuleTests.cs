@@ -71,7 +71,7 @@ namespace DraveFen.WifiWizard.Tests
                     Assert.True(Session.IsLoggingEnabled);
                     Assert.True(Reach.Get<bool>(typeof(Mainform), "connectAfterScan"));
                     Assert.Equal(launchMode, Reach.Get<LaunchMode>(typeof(Mainform), "launchMode").ToString());
-                    Assert.Equal(new[] { "a@b.cd", "secret", "Team" }, new[] { "presetSsid", "presetKey", "presetRegion" }.Select(name => Reach.Get<string>(typeof(Mainform), name)));
+                    Assert.Equal(new[] { "a@b.cd", "secret", "Team" }, new[] { "presetEmail", "presetPassword", "presetTeam" }.Select(name => Reach.Get<string>(typeof(Mainform), name)));
                 }
             }
             finally

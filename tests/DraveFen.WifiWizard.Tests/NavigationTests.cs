@@ -19,14 +19,14 @@ namespace DraveFen.WifiWizard.Tests
                 Assert.Equal("connectionTypePage", wizard.Page);
                 wizard.Control<RadRadioButton>("openNetworkRadio").Checked = true;
                 wizard.Next();
-                Assert.Equal("skipPage", wizard.Page);
+                Assert.Equal("signInPage", wizard.Page);
                 wizard.Back();
-                Assert.Equal("TeamPage", wizard.Page);
+                Assert.Equal("scanPage", wizard.Page);
                 wizard.Back();
                 Assert.Equal("connectionTypePage", wizard.Page);
                 wizard.Control<RadRadioButton>("skipRadio").Checked = true;
                 wizard.Next();
-                Assert.Equal("TeamPage", wizard.Page);
+                Assert.Equal("scanPage", wizard.Page);
             }
         }
 

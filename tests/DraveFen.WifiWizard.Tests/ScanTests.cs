@@ -5,7 +5,7 @@ using Xunit;
 namespace DraveFen.WifiWizard.Tests
 {
     /// <summary>
-    /// The device scan of TeamPage over the sample device images.
+    /// The device scan of scanPage over the sample device images.
     /// </summary>
     public class ScanTests
     {
@@ -36,7 +36,7 @@ namespace DraveFen.WifiWizard.Tests
                 wizard.Scan();
                 Assert.Empty(Mainform.DeviceHandles);
                 wizard.Next();
-                Assert.Equal("TeamPage", wizard.Page);
+                Assert.Equal("scanPage", wizard.Page);
             }
         }
 
@@ -49,7 +49,7 @@ namespace DraveFen.WifiWizard.Tests
                 wizard.Next();
                 File.Delete(Path.Combine(wizard.Devices, "ltc-2002.bin"));
                 wizard.Next();
-                Assert.Equal("TeamPage", wizard.Page);
+                Assert.Equal("scanPage", wizard.Page);
             }
         }
     }

@@ -18,9 +18,9 @@ namespace DraveFen.WifiWizard.Tests
         /// </summary>
         private static void SignIn(Wizard wizard, string email, string password)
         {
-            wizard.GoTo("skipPage");
-            wizard.Control<RadTextBoxControl>("deviceAddressTextBox").Text = email;
-            wizard.Control<RadTextBoxControl>("deviceNameTextBox").Text = password;
+            wizard.GoTo("signInPage");
+            wizard.Control<RadTextBoxControl>("emailTextBox").Text = email;
+            wizard.Control<RadTextBoxControl>("accountPasswordTextBox").Text = password;
             wizard.Next();
             Wizard.Pump(() => wizard.Form.Cursor == Cursors.Default);
         }
@@ -31,7 +31,7 @@ namespace DraveFen.WifiWizard.Tests
             using (Wizard wizard = new Wizard("-devservice"))
             {
                 SignIn(wizard, "solo@example.com", "solopass");
-                Assert.Equal("TeamPage", wizard.Page);
+                Assert.Equal("scanPage", wizard.Page);
                 Assert.Equal("Field Team", Session.CurrentTeam.Name);
             }
         }
@@ -42,13 +42,13 @@ namespace DraveFen.WifiWizard.Tests
             using (Wizard wizard = new Wizard("-devservice"))
             {
                 SignIn(wizard, "duo@example.com", "duopass");
-                Assert.Equal("warningPage", wizard.Page);
+                Assert.Equal("teamPage", wizard.Page);
                 ComboBox teams = wizard.Control<ComboBox>("teamCombo");
                 Assert.Equal(new object[] { "North Site", "South Site" }, teams.Items.Cast<object>());
                 teams.SelectedItem = "North Site";
                 Assert.Equal(11, Session.CurrentTeam.ID);
                 wizard.Next();
-                Assert.Equal("TeamPage", wizard.Page);
+                Assert.Equal("scanPage", wizard.Page);
             }
         }
 
@@ -58,13 +58,13 @@ namespace DraveFen.WifiWizard.Tests
             using (Wizard wizard = new Wizard("-devservice"))
             {
                 SignIn(wizard, "solo@example.com", "wrongpass");
-                Assert.Equal("skipPage", wizard.Page);
+                Assert.Equal("signInPage", wizard.Page);
                 Assert.Equal(HttpStatusCode.Unauthorized, Session.LastStatusCode);
                 Assert.Null(Session.CurrentLogin);
 
                 Session.LastStatusCode = HttpStatusCode.Continue;
                 SignIn(wizard, "a@b", "solopass");
-                Assert.Equal("skipPage", wizard.Page);
+                Assert.Equal("signInPage", wizard.Page);
                 Assert.Equal(HttpStatusCode.Continue, Session.LastStatusCode);
             }
         }

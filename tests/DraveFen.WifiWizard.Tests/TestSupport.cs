@@ -156,12 +156,12 @@ namespace DraveFen.WifiWizard.Tests
         }
 
         /// <summary>
-        /// Clicks the scan button of TeamPage and waits until the scan and the whole timer step
+        /// Clicks the scan button of scanPage and waits until the scan and the whole timer step
         /// that finishes it end: that step clears hideOnClose before its last Invoke calls.
         /// </summary>
         internal void Scan()
         {
-            GoTo("TeamPage");
+            GoTo("scanPage");
             Reach.Call(Form, "OnStartScan", null, EventArgs.Empty);
             Pump(() => !Reach.Get<bool>(typeof(Mainform), "hideOnClose") && Idle());
         }

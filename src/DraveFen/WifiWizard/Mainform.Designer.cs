@@ -25,9 +25,9 @@ namespace DraveFen.WifiWizard
             this.wizard = new Telerik.WinControls.UI.RadWizard();
             this.welcomePage = new Telerik.WinControls.UI.WizardWelcomePage();
             this.connectionTypePage = new Telerik.WinControls.UI.WizardPage();
-            this.skipPage = new Telerik.WinControls.UI.WizardPage();
-            this.warningPage = new Telerik.WinControls.UI.WizardPage();
-            this.TeamPage = new Telerik.WinControls.UI.WizardPage();
+            this.signInPage = new Telerik.WinControls.UI.WizardPage();
+            this.teamPage = new Telerik.WinControls.UI.WizardPage();
+            this.scanPage = new Telerik.WinControls.UI.WizardPage();
             this.DetailsPage = new Telerik.WinControls.UI.WizardPage();
             this.confirmPage = new Telerik.WinControls.UI.WizardPage();
             this.adapterPage = new Telerik.WinControls.UI.WizardPage();
@@ -44,9 +44,9 @@ namespace DraveFen.WifiWizard
             this.securityLabel = new System.Windows.Forms.Label();
             this.skipRadio = new Telerik.WinControls.UI.RadRadioButton();
             this.silentModeRadio = new Telerik.WinControls.UI.RadRadioButton();
-            this.deviceAddressTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
-            this.deviceNameTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
-            this.warningButton = new System.Windows.Forms.Button();
+            this.emailTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.accountPasswordTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.signInButton = new System.Windows.Forms.Button();
             this.warningDetailLabel = new System.Windows.Forms.Label();
             this.teamCombo = new System.Windows.Forms.ComboBox();
             this.StatusLabel = new System.Windows.Forms.Label();
@@ -137,9 +137,9 @@ namespace DraveFen.WifiWizard
             this.wizard.SuspendLayout();
             this.welcomePage.SuspendLayout();
             this.connectionTypePage.SuspendLayout();
-            this.skipPage.SuspendLayout();
-            this.warningPage.SuspendLayout();
-            this.TeamPage.SuspendLayout();
+            this.signInPage.SuspendLayout();
+            this.teamPage.SuspendLayout();
+            this.scanPage.SuspendLayout();
             this.DetailsPage.SuspendLayout();
             this.confirmPage.SuspendLayout();
             this.adapterPage.SuspendLayout();
@@ -156,9 +156,9 @@ namespace DraveFen.WifiWizard
             this.wizard.Name = "wizard";
             this.wizard.Pages.Add(this.welcomePage);
             this.wizard.Pages.Add(this.connectionTypePage);
-            this.wizard.Pages.Add(this.skipPage);
-            this.wizard.Pages.Add(this.warningPage);
-            this.wizard.Pages.Add(this.TeamPage);
+            this.wizard.Pages.Add(this.signInPage);
+            this.wizard.Pages.Add(this.teamPage);
+            this.wizard.Pages.Add(this.scanPage);
             this.wizard.Pages.Add(this.DetailsPage);
             this.wizard.Pages.Add(this.confirmPage);
             this.wizard.Pages.Add(this.adapterPage);
@@ -225,52 +225,52 @@ namespace DraveFen.WifiWizard
             this.silentModeRadio.Size = new System.Drawing.Size(560, 24);
             this.silentModeRadio.Text = "Reconnect devices to the server";
             this.silentModeRadio.Visible = false;
-            // skipPage
-            this.skipPage.Name = "skipPage";
-            this.skipPage.Title = "Sign in: your DraveFen e-mail address, then your password";
-            this.skipPage.Controls.Add(this.deviceAddressTextBox);
-            this.skipPage.Controls.Add(this.deviceNameTextBox);
-            this.skipPage.Controls.Add(this.warningButton);
-            this.skipPage.Controls.Add(this.warningDetailLabel);
-            // deviceAddressTextBox
-            this.deviceAddressTextBox.Name = "deviceAddressTextBox";
-            this.deviceAddressTextBox.Location = new System.Drawing.Point(16, 16);
-            this.deviceAddressTextBox.Size = new System.Drawing.Size(300, 20);
-            // deviceNameTextBox
-            this.deviceNameTextBox.Name = "deviceNameTextBox";
-            this.deviceNameTextBox.Location = new System.Drawing.Point(16, 46);
-            this.deviceNameTextBox.Size = new System.Drawing.Size(300, 20);
-            this.deviceNameTextBox.PasswordChar = '*';
-            // warningButton
-            this.warningButton.Name = "warningButton";
-            this.warningButton.Location = new System.Drawing.Point(16, 78);
-            this.warningButton.Size = new System.Drawing.Size(100, 26);
-            this.warningButton.Text = "Sign in";
-            this.warningButton.Click += new System.EventHandler(this.OnConnectClick);
+            // signInPage
+            this.signInPage.Name = "signInPage";
+            this.signInPage.Title = "Sign in: your DraveFen e-mail address, then your password";
+            this.signInPage.Controls.Add(this.emailTextBox);
+            this.signInPage.Controls.Add(this.accountPasswordTextBox);
+            this.signInPage.Controls.Add(this.signInButton);
+            this.signInPage.Controls.Add(this.warningDetailLabel);
+            // emailTextBox
+            this.emailTextBox.Name = "emailTextBox";
+            this.emailTextBox.Location = new System.Drawing.Point(16, 16);
+            this.emailTextBox.Size = new System.Drawing.Size(300, 20);
+            // accountPasswordTextBox
+            this.accountPasswordTextBox.Name = "accountPasswordTextBox";
+            this.accountPasswordTextBox.Location = new System.Drawing.Point(16, 46);
+            this.accountPasswordTextBox.Size = new System.Drawing.Size(300, 20);
+            this.accountPasswordTextBox.PasswordChar = '*';
+            // signInButton
+            this.signInButton.Name = "signInButton";
+            this.signInButton.Location = new System.Drawing.Point(16, 78);
+            this.signInButton.Size = new System.Drawing.Size(100, 26);
+            this.signInButton.Text = "Sign in";
+            this.signInButton.Click += new System.EventHandler(this.OnConnectClick);
             // warningDetailLabel
             this.warningDetailLabel.Name = "warningDetailLabel";
             this.warningDetailLabel.Location = new System.Drawing.Point(16, 114);
             this.warningDetailLabel.Size = new System.Drawing.Size(600, 60);
             this.warningDetailLabel.ForeColor = System.Drawing.Color.FromArgb(200, 0, 0);
-            // warningPage
-            this.warningPage.Name = "warningPage";
-            this.warningPage.Title = "Choose your team";
-            this.warningPage.Controls.Add(this.teamCombo);
+            // teamPage
+            this.teamPage.Name = "teamPage";
+            this.teamPage.Title = "Choose your team";
+            this.teamPage.Controls.Add(this.teamCombo);
             // teamCombo
             this.teamCombo.Name = "teamCombo";
             this.teamCombo.Location = new System.Drawing.Point(16, 16);
             this.teamCombo.Size = new System.Drawing.Size(300, 21);
             this.teamCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.teamCombo.SelectedIndexChanged += new System.EventHandler(this.OnTeamSelected);
-            // TeamPage
-            this.TeamPage.Name = "TeamPage";
-            this.TeamPage.Title = "Find your devices";
-            this.TeamPage.Controls.Add(this.StatusLabel);
-            this.TeamPage.Controls.Add(this.retryButton);
-            this.TeamPage.Controls.Add(this.SpinnerBox);
-            this.TeamPage.Controls.Add(this.MessageLabel);
-            this.TeamPage.Controls.Add(this.adapterLabel);
-            this.TeamPage.Controls.Add(this.ErrorLabel);
+            // scanPage
+            this.scanPage.Name = "scanPage";
+            this.scanPage.Title = "Find your devices";
+            this.scanPage.Controls.Add(this.StatusLabel);
+            this.scanPage.Controls.Add(this.retryButton);
+            this.scanPage.Controls.Add(this.SpinnerBox);
+            this.scanPage.Controls.Add(this.MessageLabel);
+            this.scanPage.Controls.Add(this.adapterLabel);
+            this.scanPage.Controls.Add(this.ErrorLabel);
             // StatusLabel
             this.StatusLabel.Name = "StatusLabel";
             this.StatusLabel.Location = new System.Drawing.Point(16, 12);
@@ -884,9 +884,9 @@ namespace DraveFen.WifiWizard
             this.UiHost.ResumeLayout(false);
             this.welcomePage.ResumeLayout(false);
             this.connectionTypePage.ResumeLayout(false);
-            this.skipPage.ResumeLayout(false);
-            this.warningPage.ResumeLayout(false);
-            this.TeamPage.ResumeLayout(false);
+            this.signInPage.ResumeLayout(false);
+            this.teamPage.ResumeLayout(false);
+            this.scanPage.ResumeLayout(false);
             this.DetailsPage.ResumeLayout(false);
             this.confirmPage.ResumeLayout(false);
             this.adapterPage.ResumeLayout(false);

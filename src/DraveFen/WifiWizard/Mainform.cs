@@ -42,7 +42,7 @@ namespace DraveFen.WifiWizard
 
         private static bool needsRefresh;
 
-        private static bool isBusy;
+        private static bool hasSingleTeam;
 
         private static bool isCanceled;
 
@@ -82,11 +82,11 @@ namespace DraveFen.WifiWizard
 
         private static string backButtonText;
 
-        private static string presetSsid;
+        private static string presetEmail;
 
-        private static string presetKey;
+        private static string presetPassword;
 
-        private static string presetRegion;
+        private static string presetTeam;
 
         private static string WifiSsid;
 
@@ -138,9 +138,9 @@ namespace DraveFen.WifiWizard
             instance = this;
             backButtonText = string.Empty;
             nextButtonText = string.Empty;
-            presetSsid = string.Empty;
-            presetKey = string.Empty;
-            presetRegion = string.Empty;
+            presetEmail = string.Empty;
+            presetPassword = string.Empty;
+            presetTeam = string.Empty;
             launchMode = LaunchMode.Normal;
             connectAfterScan = false;
             WifiSsid = "";
@@ -178,11 +178,11 @@ namespace DraveFen.WifiWizard
                 try
                 {
                     if (Arg.Substring(0, 6) == SSIDSwitch)
-                        presetSsid = Arg.Substring(7, Arg.Length - 8);
+                        presetEmail = Arg.Substring(7, Arg.Length - 8);
                     if (Arg.Substring(0, 5) == PasswordSwitch)
-                        presetKey = Arg.Substring(6, Arg.Length - 7);
+                        presetPassword = Arg.Substring(6, Arg.Length - 7);
                     if (Arg.Substring(0, 5) == AuthenticationSwitch)
-                        presetRegion = Arg.Substring(6, Arg.Length - 7);
+                        presetTeam = Arg.Substring(6, Arg.Length - 7);
                 }
                 catch
                 {
@@ -275,7 +275,7 @@ namespace DraveFen.WifiWizard
 
         private WizardPage connectionTypePage;
 
-        private WizardPage TeamPage;
+        private WizardPage scanPage;
 
         private Telerik.WinControls.Themes.Office2013LightTheme appTheme;
 
@@ -435,7 +435,7 @@ namespace DraveFen.WifiWizard
 
         private Panel finishPanel;
 
-        private WizardPage skipPage;
+        private WizardPage signInPage;
 
         private LinkLabel helpLink;
 
@@ -445,9 +445,9 @@ namespace DraveFen.WifiWizard
 
         private Label finishHintLabel;
 
-        private RadTextBoxControl deviceNameTextBox;
+        private RadTextBoxControl accountPasswordTextBox;
 
-        private RadTextBoxControl deviceAddressTextBox;
+        private RadTextBoxControl emailTextBox;
 
         private RadScrollablePanel deviceScroller;
 
@@ -489,7 +489,7 @@ namespace DraveFen.WifiWizard
 
         private Panel warningPanel;
 
-        private WizardPage warningPage;
+        private WizardPage teamPage;
 
         private Label warningLabel;
 
@@ -505,7 +505,7 @@ namespace DraveFen.WifiWizard
 
         private Label warningBodyLabel;
 
-        private Button warningButton;
+        private Button signInButton;
 
         private Label warningNoteLabel;
 
@@ -621,7 +621,7 @@ namespace DraveFen.WifiWizard
 
 
         /// <summary>
-        /// Clears the scan and review flags, then returns the wizard to TeamPage. Used when
+        /// Clears the scan and review flags, then returns the wizard to scanPage. Used when
         /// CanNavigate refuses a move.
         /// </summary>
         internal void ResetNavigationState()
@@ -630,7 +630,7 @@ namespace DraveFen.WifiWizard
             finishingScan = false;
             hideOnClose = false;
             pendingReview = false;
-            this.wizard.SelectedPage = this.TeamPage;
+            this.wizard.SelectedPage = this.scanPage;
         }
 
 
@@ -725,13 +725,13 @@ namespace DraveFen.WifiWizard
             this.wizard.HelpButton.Click += this.OpenHelpLink;
             // Preset values from the command line are applied here, after the controls exist,
             // rather than in the constructor.
-            if (presetSsid.Length > 0)
+            if (presetEmail.Length > 0)
             {
-                this.deviceAddressTextBox.Text = presetSsid;
+                this.emailTextBox.Text = presetEmail;
             }
-            if (presetKey.Length > 0)
+            if (presetPassword.Length > 0)
             {
-                this.deviceNameTextBox.Text = presetKey;
+                this.accountPasswordTextBox.Text = presetPassword;
             }
             if (launchMode == LaunchMode.Reset)
             {
@@ -844,11 +844,11 @@ namespace DraveFen.WifiWizard
                 if (currentAuthMode == AppLinks.AuthMode.Modify || currentAuthMode == AppLinks.AuthMode.Reconnect)
                 {
                     this.Cursor = Cursors.WaitCursor;
-                    this.wizard.SelectedPage = this.TeamPage;
+                    this.wizard.SelectedPage = this.scanPage;
                     e.Cancel = true;
                 }
             }
-            else if (this.wizard.SelectedPage == this.skipPage)
+            else if (this.wizard.SelectedPage == this.signInPage)
             {
                 // Always cancels, because the scan runs asynchronously and the page change happens
                 // elsewhere. The early return skips the cursor reset at the end, so the wait
@@ -858,14 +858,14 @@ namespace DraveFen.WifiWizard
                 this.SelectSettingsFromHELIOS_Next();
                 return;
             }
-            else if (this.wizard.SelectedPage == this.warningPage)
+            else if (this.wizard.SelectedPage == this.teamPage)
             {
-                this.wizard.SelectedPage = this.TeamPage;
+                this.wizard.SelectedPage = this.scanPage;
                 e.Cancel = true;
             }
-            else if (this.wizard.SelectedPage == this.TeamPage)
+            else if (this.wizard.SelectedPage == this.scanPage)
             {
-                // Leaving TeamPage needs at least one adapter handle and a finished scan.
+                // Leaving scanPage needs at least one adapter handle and a finished scan.
                 // Otherwise the move is quietly refused.
                 if (DeviceHandles == null || DeviceHandles.Length == 0)
                 {
@@ -1082,42 +1082,42 @@ namespace DraveFen.WifiWizard
         }
         private void HandleBackNavigate(object sender, WizardCancelEventArgs e)
         {
-            // When CanNavigate refuses, Back also returns the wizard to TeamPage, but unlike
+            // When CanNavigate refuses, Back also returns the wizard to scanPage, but unlike
             // forward navigation it leaves the flags untouched.
             if (!this.CanNavigate())
             {
                 if (e != null)
                 {
                     e.Cancel = true;
-                    this.wizard.SelectedPage = this.TeamPage;
+                    this.wizard.SelectedPage = this.scanPage;
                 }
             }
             else if (!hideOnClose)
             {
-                if (this.wizard.SelectedPage == this.skipPage)
+                if (this.wizard.SelectedPage == this.signInPage)
                 {
                     e.Cancel = true;
-                    // Going back from skipPage switches the mode to Modify before returning to
-                    // TeamPage.
+                    // Going back from signInPage switches the mode to Modify before returning to
+                    // scanPage.
                     currentAuthMode = AppLinks.AuthMode.Modify;
-                    this.wizard.SelectedPage = this.TeamPage;
+                    this.wizard.SelectedPage = this.scanPage;
                 }
-                else if (this.wizard.SelectedPage == this.warningPage)
+                else if (this.wizard.SelectedPage == this.teamPage)
                 {
-                    this.wizard.SelectedPage = this.skipPage;
+                    this.wizard.SelectedPage = this.signInPage;
                     e.Cancel = true;
                 }
-                else if (this.wizard.SelectedPage == this.TeamPage)
+                else if (this.wizard.SelectedPage == this.scanPage)
                 {
-                    // Back from TeamPage returns to the page the current mode came from:
-                    // connectionTypePage for Modify or Reconnect, and skipPage otherwise.
+                    // Back from scanPage returns to the page the current mode came from:
+                    // connectionTypePage for Modify or Reconnect, and signInPage otherwise.
                     if (currentAuthMode == AppLinks.AuthMode.Modify || currentAuthMode == AppLinks.AuthMode.Reconnect)
                     {
                         this.wizard.SelectedPage = this.connectionTypePage;
                     }
                     else
                     {
-                        this.wizard.SelectedPage = this.skipPage;
+                        this.wizard.SelectedPage = this.signInPage;
                     }
                     e.Cancel = true;
                 }
@@ -1125,7 +1125,7 @@ namespace DraveFen.WifiWizard
                 {
                     if (currentAuthMode == AppLinks.AuthMode.Reconnect)
                     {
-                        this.wizard.SelectedPage = this.TeamPage;
+                        this.wizard.SelectedPage = this.scanPage;
                         e.Cancel = true;
                     }
                 }
