@@ -35,23 +35,23 @@ namespace Client
         /// property name.
         /// </summary>
         public class LoginResult {
-            private string DPTOKEN;
-            private IList<Team> DPPROP;
+            private string _Token;
+            private IList<Team> _Teams;
             public LoginResult() { }
             public string Token {
                 get {
-                    return DPTOKEN;
+                    return _Token;
                 }
                 set {
-                    DPTOKEN = value;
+                    _Token = value;
                 }
             }
             public IList<Team> Teams {
                 get {
-                    return DPPROP;
+                    return _Teams;
                 }
                 set {
-                    DPPROP = value;
+                    _Teams = value;
                 }
             }
         }
@@ -60,9 +60,9 @@ namespace Client
         /// than 0.
         /// </summary>
         public class Team {
-            private int DPID;
-            private string DPNAME;
-            private int DPTYPE;
+            private int _ID;
+            private string _Name;
+            private int _UserAccountTypeID;
             public Team() {
                 ID = 0;
                 Name = string.Empty;
@@ -70,26 +70,26 @@ namespace Client
             }
             public int ID {
                 get {
-                    return DPID;
+                    return _ID;
                 }
                 set {
-                    DPID = value;
+                    _ID = value;
                 }
             }
             public string Name {
                 get {
-                    return DPNAME;
+                    return _Name;
                 }
                 set {
-                    DPNAME = value;
+                    _Name = value;
                 }
             }
             public int UserAccountTypeID {
                 get {
-                    return DPTYPE;
+                    return _UserAccountTypeID;
                 }
                 set {
-                    DPTYPE = value;
+                    _UserAccountTypeID = value;
                 }
             }
         }
@@ -98,10 +98,10 @@ namespace Client
         /// from one loaded from the service.
         /// </summary>
         public class Project {
-            private int DPID;
-            private string DPHEADER;
-            private string DPSUBHEADER;
-            private int DPSCHEMEID;
+            private int _ID;
+            private string _Name;
+            private string _Description;
+            private int _TeamID;
             public Project() {
                 ID = -1;
                 Name = string.Empty;
@@ -110,92 +110,92 @@ namespace Client
             }
             public int ID {
                 get {
-                    return DPID;
+                    return _ID;
                 }
                 set {
-                    DPID = value;
+                    _ID = value;
                 }
             }
             public string Name {
                 get {
-                    return DPHEADER;
+                    return _Name;
                 }
                 set {
-                    DPHEADER = value;
+                    _Name = value;
                 }
             }
             public string Description {
                 get {
-                    return DPSUBHEADER;
+                    return _Description;
                 }
                 set {
-                    DPSUBHEADER = value;
+                    _Description = value;
                 }
             }
             public int TeamID {
                 get {
-                    return DPSCHEMEID;
+                    return _TeamID;
                 }
                 set {
-                    DPSCHEMEID = value;
+                    _TeamID = value;
                 }
             }
         }
         public class UploadedFile
         {
-            private int DPID;
-            private DateTime? DPCREATED;
-            private DateTime? DPUPLOAD;
-            private string DPFILENAME;
-            private string DPFILEDESC;
-            private int DPFILETYPE;
+            private int _ID;
+            private DateTime? _Generated;
+            private DateTime? _Uploaded;
+            private string _FileName;
+            private string _DisplayName;
+            private int _FileType;
             public UploadedFile() { }
             public int ID {
                 get {
-                    return DPID;
+                    return _ID;
                 }
                 set {
-                    DPID = value;
+                    _ID = value;
                 }
             }
             public DateTime? Generated {
                 get {
-                    return DPCREATED;
+                    return _Generated;
                 }
                 set {
-                    DPCREATED = value;
+                    _Generated = value;
                 }
             }
             public DateTime? Uploaded {
                 get {
-                    return DPUPLOAD;
+                    return _Uploaded;
                 }
                 set {
-                    DPUPLOAD = value;
+                    _Uploaded = value;
                 }
             }
             public string FileName {
                 get {
-                    return DPFILENAME;
+                    return _FileName;
                 }
                 set {
-                    DPFILENAME = value;
+                    _FileName = value;
                 }
             }
             public string DisplayName {
                 get {
-                    return DPFILEDESC;
+                    return _DisplayName;
                 }
                 set {
-                    DPFILEDESC = value;
+                    _DisplayName = value;
                 }
             }
             public int FileType {
                 get {
-                    return DPFILETYPE;
+                    return _FileType;
                 }
                 set {
-                    DPFILETYPE = value;
+                    _FileType = value;
                 }
             }
         }
@@ -205,50 +205,50 @@ namespace Client
         /// </summary>
         public class LoginRequest
         {
-            private string DPEMAIL;
-            private string DPPASS;
-            private bool DPREMEMBER;
-            private string DPUNAME;
-            private string DPUID;
+            private string _Email;
+            private string _Password;
+            private bool _RememberMe;
+            private string _UserName;
+            private string _ID;
             public LoginRequest() { }
             public string Email {
                 get {
-                    return DPEMAIL;
+                    return _Email;
                 }
                 set {
-                    DPEMAIL = value;
+                    _Email = value;
                 }
             }
             public string Password {
                 get {
-                    return DPPASS;
+                    return _Password;
                 }
                 set {
-                    DPPASS = value;
+                    _Password = value;
                 }
             }
             public bool RememberMe {
                 get {
-                    return DPREMEMBER;
+                    return _RememberMe;
                 }
                 set {
-                    DPREMEMBER = value;
+                    _RememberMe = value;
                 }
             }
             public string UserName {
                 get {
-                    return DPUNAME;
+                    return _UserName;
                 }
                 set {
-                    DPUNAME = value;
+                    _UserName = value;
                 }
             }
             public string ID {
                 get {
-                    return DPUID;
+                    return _ID;
                 }
                 set {
-                    DPUID = value;
+                    _ID = value;
                 }
             }
         }
