@@ -94,7 +94,7 @@ namespace DraveFen.WifiWizard.Tests
                 w.GoTo("DetailsPage");
                 if (security > 0)
                 {
-                    w.Control<RadCheckBox>("ShowPasswordCheck2").Checked = true;
+                    w.Control<RadCheckBox>("advancedCheck").Checked = true;
                     w.Control<ComboBox>("SecurityCombo").SelectedIndex = security;
                 }
                 w.Control<ComboBox>("SsidCombo").Text = ssid;

@@ -41,7 +41,7 @@ namespace DraveFen.WifiWizard.Tests
                 wizard.Next();
                 wizard.Control<ComboBox>("SsidCombo").Text = "NewNet";
                 Type(wizard, "PassphraseBox", "newpassword1");
-                wizard.Control<RadCheckBox>("ShowPasswordCheck2").Checked = true;
+                wizard.Control<RadCheckBox>("advancedCheck").Checked = true;
                 wizard.Control<RadCheckBox>("dhcpCheck").Checked = false;
                 TypeAddress(wizard, "Ip", "192", "168", "5", "20");
                 TypeAddress(wizard, "Mask", "255", "255", "255", "0");

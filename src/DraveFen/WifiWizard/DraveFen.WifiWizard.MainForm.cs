@@ -400,7 +400,7 @@ namespace DraveFen.WifiWizard
 			// The four fields are shown only while manual mode is checked.
 			this.domainHintLabel.Visible = this.manualRadio.CheckState == CheckState.Checked;
 			this.ServerUrlBox.Visible = this.manualRadio.CheckState == CheckState.Checked;
-			this.passphraseLabel.Visible = this.manualRadio.CheckState == CheckState.Checked;
+			this.serverPortLabel.Visible = this.manualRadio.CheckState == CheckState.Checked;
 			this.ServerPortBox.Visible = this.manualRadio.CheckState == CheckState.Checked;
 			if (this.manualRadio.CheckState != CheckState.Checked)
 			{
@@ -424,10 +424,10 @@ namespace DraveFen.WifiWizard
 			this.ServerPortBox.Text = Mainform.PreviousServerPort;
 		}
 
-		private void OnProxyToggled(object sender, StateChangedEventArgs e)
+		private void OnDevicePasswordToggled(object sender, StateChangedEventArgs e)
 		{
 			this.passwordTextBox.Visible = this.ShowPasswordCheck.Checked;
-			this.intervalLabel.Visible = this.ShowPasswordCheck.Checked;
+			this.confirmPasswordLabel.Visible = this.ShowPasswordCheck.Checked;
 			this.passwordConfirmTextBox.Visible = this.ShowPasswordCheck.Checked;
 			this.passwordLabel.Visible = this.ShowPasswordCheck.Checked;
 		}
@@ -689,14 +689,14 @@ namespace DraveFen.WifiWizard
 			this.PowerCombo.SelectedIndex = 3;
 		}
 
-		private void OnStaticIpToggled(object sender, StateChangedEventArgs e)
+		private void OnAdvancedToggled(object sender, StateChangedEventArgs e)
 		{
 			try
 			{
-				this.PowerCombo.Visible = this.ShowPasswordCheck2.Checked && !Mainform.isSecure;
-				this.keyLabel.Visible = this.ShowPasswordCheck2.Checked && !Mainform.isSecure;
-				this.dhcpCheck.Visible = this.ShowPasswordCheck2.Checked;
-				this.keyLengthLabel.Visible = (!this.ShowPasswordCheck2.Checked ? false : this.keyLengthLabel.Text.Length > 1);
+				this.PowerCombo.Visible = this.advancedCheck.Checked && !Mainform.isSecure;
+				this.powerLabel.Visible = this.advancedCheck.Checked && !Mainform.isSecure;
+				this.dhcpCheck.Visible = this.advancedCheck.Checked;
+				this.powerHintLabel.Visible = (!this.advancedCheck.Checked ? false : this.powerHintLabel.Text.Length > 1);
 				// The hint label may be updated from another thread, so the change is marshalled
 				// to the UI thread when needed.
 				if (this.PasswordHintLabel.InvokeRequired)
@@ -705,11 +705,11 @@ namespace DraveFen.WifiWizard
 				}
 				else
 				{
-					this.PasswordHintLabel.Visible = this.ShowPasswordCheck2.Checked;
+					this.PasswordHintLabel.Visible = this.advancedCheck.Checked;
 				}
 				// Both branches reset the security choice to item 0, so toggling always drops an
 				// earlier selection.
-				if (!this.ShowPasswordCheck2.Checked)
+				if (!this.advancedCheck.Checked)
 				{
 					this.SecurityCombo.SelectedIndex = 0;
 					this.ResetSecurityOptions();
@@ -744,28 +744,28 @@ namespace DraveFen.WifiWizard
 
 		private void UpdateStaticIpVisibility(object sender, StateChangedEventArgs e)
 		{
-			// Each field below is visible only when ShowPasswordCheck2 is checked and dhcpCheck is
+			// Each field below is visible only when advancedCheck is checked and dhcpCheck is
 			// unchecked.
-			this.DnsOctet0Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.DnsOctet1Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.DnsOctet2Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.ssidLabel.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.IpOctet0Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.IpOctet1Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.IpOctet2Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.IpOctet3Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.regionLabel.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.MaskOctet0Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.MaskOctet1Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.MaskOctet2Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.MaskOctet3Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.channelLabel.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.GatewayOctet0Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.GatewayOctet1Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.GatewayOctet2Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.GatewayOctet3Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.portLabel.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
-			this.DnsOctet3Box.Visible = (this.dhcpCheck.Checked || !this.ShowPasswordCheck2.Checked ? false : true);
+			this.DnsOctet0Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.DnsOctet1Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.DnsOctet2Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.ipAddressLabel.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.IpOctet0Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.IpOctet1Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.IpOctet2Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.IpOctet3Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.netMaskLabel.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.MaskOctet0Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.MaskOctet1Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.MaskOctet2Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.MaskOctet3Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.gatewayLabel.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.GatewayOctet0Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.GatewayOctet1Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.GatewayOctet2Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.GatewayOctet3Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.dnsLabel.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
+			this.DnsOctet3Box.Visible = (this.dhcpCheck.Checked || !this.advancedCheck.Checked ? false : true);
 		}
 
 		private void OnBrowseCertificate(object sender, EventArgs e)

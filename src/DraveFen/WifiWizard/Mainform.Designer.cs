@@ -62,10 +62,10 @@ namespace DraveFen.WifiWizard
             this.dialogHintLabel = new System.Windows.Forms.Label();
             this.adapterIcon = new System.Windows.Forms.PictureBox();
             this.HintLabel = new System.Windows.Forms.Label();
-            this.ShowPasswordCheck2 = new Telerik.WinControls.UI.RadCheckBox();
-            this.keyLabel = new System.Windows.Forms.Label();
+            this.advancedCheck = new Telerik.WinControls.UI.RadCheckBox();
+            this.powerLabel = new System.Windows.Forms.Label();
             this.PowerCombo = new System.Windows.Forms.ComboBox();
-            this.keyLengthLabel = new System.Windows.Forms.Label();
+            this.powerHintLabel = new System.Windows.Forms.Label();
             this.authLabel = new System.Windows.Forms.Label();
             this.SecurityCombo = new System.Windows.Forms.ComboBox();
             this.browseLabel = new System.Windows.Forms.Label();
@@ -78,22 +78,22 @@ namespace DraveFen.WifiWizard
             this.browseHintLabel = new System.Windows.Forms.Label();
             this.PasswordHintLabel = new System.Windows.Forms.Label();
             this.dhcpCheck = new Telerik.WinControls.UI.RadCheckBox();
-            this.ssidLabel = new System.Windows.Forms.Label();
+            this.ipAddressLabel = new System.Windows.Forms.Label();
             this.IpOctet0Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.IpOctet1Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.IpOctet2Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.IpOctet3Box = new Telerik.WinControls.UI.RadTextBoxControl();
-            this.regionLabel = new System.Windows.Forms.Label();
+            this.netMaskLabel = new System.Windows.Forms.Label();
             this.MaskOctet0Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.MaskOctet1Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.MaskOctet2Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.MaskOctet3Box = new Telerik.WinControls.UI.RadTextBoxControl();
-            this.channelLabel = new System.Windows.Forms.Label();
+            this.gatewayLabel = new System.Windows.Forms.Label();
             this.GatewayOctet0Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.GatewayOctet1Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.GatewayOctet2Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.GatewayOctet3Box = new Telerik.WinControls.UI.RadTextBoxControl();
-            this.portLabel = new System.Windows.Forms.Label();
+            this.dnsLabel = new System.Windows.Forms.Label();
             this.DnsOctet0Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.DnsOctet1Box = new Telerik.WinControls.UI.RadTextBoxControl();
             this.DnsOctet2Box = new Telerik.WinControls.UI.RadTextBoxControl();
@@ -105,13 +105,13 @@ namespace DraveFen.WifiWizard
             this.manualRadio = new Telerik.WinControls.UI.RadRadioButton();
             this.domainHintLabel = new System.Windows.Forms.Label();
             this.ServerUrlBox = new Telerik.WinControls.UI.RadTextBoxControl();
-            this.passphraseLabel = new System.Windows.Forms.Label();
+            this.serverPortLabel = new System.Windows.Forms.Label();
             this.ServerPortBox = new Telerik.WinControls.UI.RadTextBoxControl();
             this.IntervalCombo = new System.Windows.Forms.ComboBox();
             this.ShowPasswordCheck = new Telerik.WinControls.UI.RadCheckBox();
             this.passwordLabel = new System.Windows.Forms.Label();
             this.passwordTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
-            this.intervalLabel = new System.Windows.Forms.Label();
+            this.confirmPasswordLabel = new System.Windows.Forms.Label();
             this.passwordConfirmTextBox = new Telerik.WinControls.UI.RadTextBoxControl();
             this.passwordMismatchLabel = new System.Windows.Forms.Label();
             this.certificateErrorLabel = new System.Windows.Forms.Label();
@@ -315,10 +315,10 @@ namespace DraveFen.WifiWizard
             this.DetailsPage.Controls.Add(this.dialogHintLabel);
             this.DetailsPage.Controls.Add(this.adapterIcon);
             this.DetailsPage.Controls.Add(this.HintLabel);
-            this.DetailsPage.Controls.Add(this.ShowPasswordCheck2);
-            this.DetailsPage.Controls.Add(this.keyLabel);
+            this.DetailsPage.Controls.Add(this.advancedCheck);
+            this.DetailsPage.Controls.Add(this.powerLabel);
             this.DetailsPage.Controls.Add(this.PowerCombo);
-            this.DetailsPage.Controls.Add(this.keyLengthLabel);
+            this.DetailsPage.Controls.Add(this.powerHintLabel);
             this.DetailsPage.Controls.Add(this.authLabel);
             this.DetailsPage.Controls.Add(this.SecurityCombo);
             this.DetailsPage.Controls.Add(this.browseLabel);
@@ -331,22 +331,22 @@ namespace DraveFen.WifiWizard
             this.DetailsPage.Controls.Add(this.browseHintLabel);
             this.DetailsPage.Controls.Add(this.PasswordHintLabel);
             this.DetailsPage.Controls.Add(this.dhcpCheck);
-            this.DetailsPage.Controls.Add(this.ssidLabel);
+            this.DetailsPage.Controls.Add(this.ipAddressLabel);
             this.DetailsPage.Controls.Add(this.IpOctet0Box);
             this.DetailsPage.Controls.Add(this.IpOctet1Box);
             this.DetailsPage.Controls.Add(this.IpOctet2Box);
             this.DetailsPage.Controls.Add(this.IpOctet3Box);
-            this.DetailsPage.Controls.Add(this.regionLabel);
+            this.DetailsPage.Controls.Add(this.netMaskLabel);
             this.DetailsPage.Controls.Add(this.MaskOctet0Box);
             this.DetailsPage.Controls.Add(this.MaskOctet1Box);
             this.DetailsPage.Controls.Add(this.MaskOctet2Box);
             this.DetailsPage.Controls.Add(this.MaskOctet3Box);
-            this.DetailsPage.Controls.Add(this.channelLabel);
+            this.DetailsPage.Controls.Add(this.gatewayLabel);
             this.DetailsPage.Controls.Add(this.GatewayOctet0Box);
             this.DetailsPage.Controls.Add(this.GatewayOctet1Box);
             this.DetailsPage.Controls.Add(this.GatewayOctet2Box);
             this.DetailsPage.Controls.Add(this.GatewayOctet3Box);
-            this.DetailsPage.Controls.Add(this.portLabel);
+            this.DetailsPage.Controls.Add(this.dnsLabel);
             this.DetailsPage.Controls.Add(this.DnsOctet0Box);
             this.DetailsPage.Controls.Add(this.DnsOctet1Box);
             this.DetailsPage.Controls.Add(this.DnsOctet2Box);
@@ -403,30 +403,30 @@ namespace DraveFen.WifiWizard
             this.HintLabel.Size = new System.Drawing.Size(290, 16);
             this.HintLabel.Text = "Enter the passphrase of this network.";
             this.HintLabel.Visible = false;
-            // ShowPasswordCheck2
-            this.ShowPasswordCheck2.Name = "ShowPasswordCheck2";
-            this.ShowPasswordCheck2.Location = new System.Drawing.Point(16, 88);
-            this.ShowPasswordCheck2.Size = new System.Drawing.Size(200, 22);
-            this.ShowPasswordCheck2.Text = "Advanced settings";
-            this.ShowPasswordCheck2.ToggleStateChanged += new System.EventHandler<Telerik.WinControls.UI.StateChangedEventArgs>(this.OnStaticIpToggled);
-            // keyLabel
-            this.keyLabel.Name = "keyLabel";
-            this.keyLabel.Location = new System.Drawing.Point(16, 118);
-            this.keyLabel.Size = new System.Drawing.Size(100, 16);
-            this.keyLabel.Text = "Transmit power:";
-            this.keyLabel.Visible = false;
+            // advancedCheck
+            this.advancedCheck.Name = "advancedCheck";
+            this.advancedCheck.Location = new System.Drawing.Point(16, 88);
+            this.advancedCheck.Size = new System.Drawing.Size(200, 22);
+            this.advancedCheck.Text = "Advanced settings";
+            this.advancedCheck.ToggleStateChanged += new System.EventHandler<Telerik.WinControls.UI.StateChangedEventArgs>(this.OnAdvancedToggled);
+            // powerLabel
+            this.powerLabel.Name = "powerLabel";
+            this.powerLabel.Location = new System.Drawing.Point(16, 118);
+            this.powerLabel.Size = new System.Drawing.Size(100, 16);
+            this.powerLabel.Text = "Transmit power:";
+            this.powerLabel.Visible = false;
             // PowerCombo
             this.PowerCombo.Name = "PowerCombo";
             this.PowerCombo.Location = new System.Drawing.Point(120, 114);
             this.PowerCombo.Size = new System.Drawing.Size(250, 21);
             this.PowerCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.PowerCombo.Visible = false;
-            // keyLengthLabel
-            this.keyLengthLabel.Name = "keyLengthLabel";
-            this.keyLengthLabel.Location = new System.Drawing.Point(120, 138);
-            this.keyLengthLabel.Size = new System.Drawing.Size(250, 16);
-            this.keyLengthLabel.Text = "Lower power saves battery.";
-            this.keyLengthLabel.Visible = false;
+            // powerHintLabel
+            this.powerHintLabel.Name = "powerHintLabel";
+            this.powerHintLabel.Location = new System.Drawing.Point(120, 138);
+            this.powerHintLabel.Size = new System.Drawing.Size(250, 16);
+            this.powerHintLabel.Text = "Lower power saves battery.";
+            this.powerHintLabel.Visible = false;
             // authLabel
             this.authLabel.Name = "authLabel";
             this.authLabel.Location = new System.Drawing.Point(16, 164);
@@ -502,12 +502,12 @@ namespace DraveFen.WifiWizard
             this.dhcpCheck.Checked = true;
             this.dhcpCheck.Visible = false;
             this.dhcpCheck.ToggleStateChanged += new System.EventHandler<Telerik.WinControls.UI.StateChangedEventArgs>(this.UpdateStaticIpVisibility);
-            // ssidLabel
-            this.ssidLabel.Name = "ssidLabel";
-            this.ssidLabel.Location = new System.Drawing.Point(400, 116);
-            this.ssidLabel.Size = new System.Drawing.Size(180, 16);
-            this.ssidLabel.Text = "IP address:";
-            this.ssidLabel.Visible = false;
+            // ipAddressLabel
+            this.ipAddressLabel.Name = "ipAddressLabel";
+            this.ipAddressLabel.Location = new System.Drawing.Point(400, 116);
+            this.ipAddressLabel.Size = new System.Drawing.Size(180, 16);
+            this.ipAddressLabel.Text = "IP address:";
+            this.ipAddressLabel.Visible = false;
             // IpOctet0Box
             this.IpOctet0Box.Name = "IpOctet0Box";
             this.IpOctet0Box.Location = new System.Drawing.Point(400, 134);
@@ -532,12 +532,12 @@ namespace DraveFen.WifiWizard
             this.IpOctet3Box.Size = new System.Drawing.Size(36, 20);
             this.IpOctet3Box.MaxLength = 3;
             this.IpOctet3Box.Visible = false;
-            // regionLabel
-            this.regionLabel.Name = "regionLabel";
-            this.regionLabel.Location = new System.Drawing.Point(400, 162);
-            this.regionLabel.Size = new System.Drawing.Size(180, 16);
-            this.regionLabel.Text = "Subnet mask:";
-            this.regionLabel.Visible = false;
+            // netMaskLabel
+            this.netMaskLabel.Name = "netMaskLabel";
+            this.netMaskLabel.Location = new System.Drawing.Point(400, 162);
+            this.netMaskLabel.Size = new System.Drawing.Size(180, 16);
+            this.netMaskLabel.Text = "Subnet mask:";
+            this.netMaskLabel.Visible = false;
             // MaskOctet0Box
             this.MaskOctet0Box.Name = "MaskOctet0Box";
             this.MaskOctet0Box.Location = new System.Drawing.Point(400, 180);
@@ -562,12 +562,12 @@ namespace DraveFen.WifiWizard
             this.MaskOctet3Box.Size = new System.Drawing.Size(36, 20);
             this.MaskOctet3Box.MaxLength = 3;
             this.MaskOctet3Box.Visible = false;
-            // channelLabel
-            this.channelLabel.Name = "channelLabel";
-            this.channelLabel.Location = new System.Drawing.Point(400, 208);
-            this.channelLabel.Size = new System.Drawing.Size(180, 16);
-            this.channelLabel.Text = "Gateway:";
-            this.channelLabel.Visible = false;
+            // gatewayLabel
+            this.gatewayLabel.Name = "gatewayLabel";
+            this.gatewayLabel.Location = new System.Drawing.Point(400, 208);
+            this.gatewayLabel.Size = new System.Drawing.Size(180, 16);
+            this.gatewayLabel.Text = "Gateway:";
+            this.gatewayLabel.Visible = false;
             // GatewayOctet0Box
             this.GatewayOctet0Box.Name = "GatewayOctet0Box";
             this.GatewayOctet0Box.Location = new System.Drawing.Point(400, 226);
@@ -592,12 +592,12 @@ namespace DraveFen.WifiWizard
             this.GatewayOctet3Box.Size = new System.Drawing.Size(36, 20);
             this.GatewayOctet3Box.MaxLength = 3;
             this.GatewayOctet3Box.Visible = false;
-            // portLabel
-            this.portLabel.Name = "portLabel";
-            this.portLabel.Location = new System.Drawing.Point(400, 254);
-            this.portLabel.Size = new System.Drawing.Size(180, 16);
-            this.portLabel.Text = "DNS server:";
-            this.portLabel.Visible = false;
+            // dnsLabel
+            this.dnsLabel.Name = "dnsLabel";
+            this.dnsLabel.Location = new System.Drawing.Point(400, 254);
+            this.dnsLabel.Size = new System.Drawing.Size(180, 16);
+            this.dnsLabel.Text = "DNS server:";
+            this.dnsLabel.Visible = false;
             // DnsOctet0Box
             this.DnsOctet0Box.Name = "DnsOctet0Box";
             this.DnsOctet0Box.Location = new System.Drawing.Point(400, 272);
@@ -653,7 +653,7 @@ namespace DraveFen.WifiWizard
             this.credentialsPage.Controls.Add(this.manualRadio);
             this.credentialsPage.Controls.Add(this.domainHintLabel);
             this.credentialsPage.Controls.Add(this.ServerUrlBox);
-            this.credentialsPage.Controls.Add(this.passphraseLabel);
+            this.credentialsPage.Controls.Add(this.serverPortLabel);
             this.credentialsPage.Controls.Add(this.ServerPortBox);
             this.credentialsPage.Controls.Add(this.IntervalCombo);
             // automaticRadio
@@ -680,12 +680,12 @@ namespace DraveFen.WifiWizard
             this.ServerUrlBox.Location = new System.Drawing.Point(150, 68);
             this.ServerUrlBox.Size = new System.Drawing.Size(360, 20);
             this.ServerUrlBox.Visible = false;
-            // passphraseLabel
-            this.passphraseLabel.Name = "passphraseLabel";
-            this.passphraseLabel.Location = new System.Drawing.Point(36, 98);
-            this.passphraseLabel.Size = new System.Drawing.Size(110, 16);
-            this.passphraseLabel.Text = "Port:";
-            this.passphraseLabel.Visible = false;
+            // serverPortLabel
+            this.serverPortLabel.Name = "serverPortLabel";
+            this.serverPortLabel.Location = new System.Drawing.Point(36, 98);
+            this.serverPortLabel.Size = new System.Drawing.Size(110, 16);
+            this.serverPortLabel.Text = "Port:";
+            this.serverPortLabel.Visible = false;
             // ServerPortBox
             this.ServerPortBox.Name = "ServerPortBox";
             this.ServerPortBox.Location = new System.Drawing.Point(150, 96);
@@ -708,7 +708,7 @@ namespace DraveFen.WifiWizard
             this.passwordPage.Controls.Add(this.ShowPasswordCheck);
             this.passwordPage.Controls.Add(this.passwordLabel);
             this.passwordPage.Controls.Add(this.passwordTextBox);
-            this.passwordPage.Controls.Add(this.intervalLabel);
+            this.passwordPage.Controls.Add(this.confirmPasswordLabel);
             this.passwordPage.Controls.Add(this.passwordConfirmTextBox);
             this.passwordPage.Controls.Add(this.passwordMismatchLabel);
             this.passwordPage.Controls.Add(this.certificateErrorLabel);
@@ -717,7 +717,7 @@ namespace DraveFen.WifiWizard
             this.ShowPasswordCheck.Location = new System.Drawing.Point(16, 12);
             this.ShowPasswordCheck.Size = new System.Drawing.Size(400, 22);
             this.ShowPasswordCheck.Text = "Protect the device with a password";
-            this.ShowPasswordCheck.ToggleStateChanged += new System.EventHandler<Telerik.WinControls.UI.StateChangedEventArgs>(this.OnProxyToggled);
+            this.ShowPasswordCheck.ToggleStateChanged += new System.EventHandler<Telerik.WinControls.UI.StateChangedEventArgs>(this.OnDevicePasswordToggled);
             // passwordLabel
             this.passwordLabel.Name = "passwordLabel";
             this.passwordLabel.Location = new System.Drawing.Point(36, 46);
@@ -730,12 +730,12 @@ namespace DraveFen.WifiWizard
             this.passwordTextBox.Size = new System.Drawing.Size(200, 20);
             this.passwordTextBox.PasswordChar = '*';
             this.passwordTextBox.Visible = false;
-            // intervalLabel
-            this.intervalLabel.Name = "intervalLabel";
-            this.intervalLabel.Location = new System.Drawing.Point(36, 74);
-            this.intervalLabel.Size = new System.Drawing.Size(120, 16);
-            this.intervalLabel.Text = "Confirm password:";
-            this.intervalLabel.Visible = false;
+            // confirmPasswordLabel
+            this.confirmPasswordLabel.Name = "confirmPasswordLabel";
+            this.confirmPasswordLabel.Location = new System.Drawing.Point(36, 74);
+            this.confirmPasswordLabel.Size = new System.Drawing.Size(120, 16);
+            this.confirmPasswordLabel.Text = "Confirm password:";
+            this.confirmPasswordLabel.Visible = false;
             // passwordConfirmTextBox
             this.passwordConfirmTextBox.Name = "passwordConfirmTextBox";
             this.passwordConfirmTextBox.Location = new System.Drawing.Point(160, 72);

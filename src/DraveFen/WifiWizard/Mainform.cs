@@ -325,7 +325,7 @@ namespace DraveFen.WifiWizard
 
         private ComboBox PowerCombo;
 
-        private Label keyLabel;
+        private Label powerLabel;
 
         private RadTextBoxControl DnsOctet0Box;
 
@@ -333,7 +333,7 @@ namespace DraveFen.WifiWizard
 
         private RadTextBoxControl DnsOctet2Box;
 
-        private Label ssidLabel;
+        private Label ipAddressLabel;
 
         private RadTextBoxControl IpOctet0Box;
 
@@ -343,7 +343,7 @@ namespace DraveFen.WifiWizard
 
         private RadTextBoxControl IpOctet3Box;
 
-        private Label regionLabel;
+        private Label netMaskLabel;
 
         private RadTextBoxControl MaskOctet0Box;
 
@@ -353,7 +353,7 @@ namespace DraveFen.WifiWizard
 
         private RadTextBoxControl MaskOctet3Box;
 
-        private Label channelLabel;
+        private Label gatewayLabel;
 
         private RadTextBoxControl GatewayOctet0Box;
 
@@ -363,7 +363,7 @@ namespace DraveFen.WifiWizard
 
         private RadTextBoxControl GatewayOctet3Box;
 
-        private Label portLabel;
+        private Label dnsLabel;
 
         private RadTextBoxControl DnsOctet3Box;
 
@@ -371,7 +371,7 @@ namespace DraveFen.WifiWizard
 
         private Label modeLabel;
 
-        private Label intervalLabel;
+        private Label confirmPasswordLabel;
 
         private RadTextBoxControl passwordTextBox;
 
@@ -419,7 +419,7 @@ namespace DraveFen.WifiWizard
 
         private RadTextBoxControl ServerPortBox;
 
-        private Label passphraseLabel;
+        private Label serverPortLabel;
 
         private Label domainHintLabel;
 
@@ -569,7 +569,7 @@ namespace DraveFen.WifiWizard
 
         private LinkLabel aboutLink;
 
-        private RadCheckBox ShowPasswordCheck2;
+        private RadCheckBox advancedCheck;
 
         private RadCheckBox dhcpCheck;
 
@@ -585,7 +585,7 @@ namespace DraveFen.WifiWizard
 
         private RadTextBoxControl logPathTextBox;
 
-        private Label keyLengthLabel;
+        private Label powerHintLabel;
 
         private Label logCountLabel;
 
